@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
 using System;
-using FortySevenDeg.SwipeControl;
 
 public class GUIListener :MonoBehaviour {
 
@@ -1550,23 +1549,23 @@ public class GUIListener :MonoBehaviour {
         {
             case 0:
 
-                Persistent<InAppPurchase>.Instance.PurchaseCoinsPack(0);
+                Persistent<InAppManager>.Instance.PurchaseCoinsPack(0);
                 break;
             case 1:
 
-                Persistent<InAppPurchase>.Instance.PurchaseCoinsPack(1);
+                Persistent<InAppManager>.Instance.PurchaseCoinsPack(1);
                 break;
             case 2:
 
-                Persistent<InAppPurchase>.Instance.PurchaseCoinsPack(2);
+                Persistent<InAppManager>.Instance.PurchaseCoinsPack(2);
                 break;
             case 3:
 
-                Persistent<InAppPurchase>.Instance.PurchaseCoinsPack(3);
+                Persistent<InAppManager>.Instance.PurchaseCoinsPack(3);
                 break;
             case 4:
 
-                Persistent<InAppPurchase>.Instance.PurchaseCoinsPack(4);
+                Persistent<InAppManager>.Instance.PurchaseCoinsPack(4);
                 break;
             default:
                 break;

@@ -55,7 +55,7 @@ public class GUIListener_tutorial : MonoBehaviour
 	/// </summary>
 	private int[] miWorldCost = {1000,1000,1000,1000,1000};
 
-	private string mstrSalt = "dasdassa";
+	private string mstrSalt = "SALT_PLACEHOLDER";
 
 	public static bool active = false;
 

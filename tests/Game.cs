@@ -1,0 +1,42 @@
+// Shared helpers: each test starts the engine stand-in afresh on its own PlayerPrefs file, with
+// the example's scenes, and drives it through the example's own commands.
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class Game : IDisposable
+{
+	protected readonly string prefs = Path.GetTempFileName();
+
+	protected Game()
+	{
+		File.WriteAllText(prefs, "");
+		Environment.SetEnvironmentVariable("GAME_PREFS", prefs);
+		Host.Reset();
+	}
+
+	public void Dispose() { File.Delete(prefs); }
+
+	/// <summary>Starts the game at scene 0, as the engine does, and runs the commands.</summary>
+	protected static void Start(params string[] commands)
+	{
+		Program.Start();
+		Do(commands);
+	}
+
+	protected static void Do(params string[] commands) { foreach (string c in commands) Program.Execute(c); }
+
+	protected static GameObject Find(string path)
+	{
+		string[] p = path.Split('/');
+		GameObject root = Host.Objects().FirstOrDefault(g => g.name == p[0] && (g.transform.parent == null || p.Length == 1));
+		return p.Length == 1 || root == null ? root : root.transform.Find(string.Join("/", p.Skip(1)))?.gameObject;
+	}
+
+	protected static string TextOf(string path) { return Find(path).GetComponent<Text>().text; }
+}
