@@ -240,7 +240,6 @@ public static class Scenes
 		content = Obj("ScrollContent", tab, typeof(RectTransform));
 		// Item i lies at 58 i - 116 in a content at 116 - 58 k, so item k sits on ImgScalar.
 		content.transform.localPosition = new Vector3(116, 0, 0);
-		content.GetComponent<RectTransform>().localPosition = content.transform.localPosition;
 		for (int i = 1; i <= 5; i++)
 		{
 			GameObject item = Obj(prefix + i, content, typeof(Image), typeof(Animator), typeof(BoxCollider));
@@ -382,13 +381,14 @@ public static class Scenes
 		bg.recycleOffset = 20;
 		bg.startPosition = new Vector3(8, -3, -20);
 
-		// A plain floor in the three lanes, z -10..230, past the tutorial's end at 210.
-		foreach (float x in new[] { -4f, 0f, 4f })
+		// A plain floor in the three lanes, z -10..230, past the tutorial's end at 210; the middle lane
+		// leaves z 143..157 to the shrinking platform (145..155), so the ball stands on it alone.
+		foreach (Vector3 f in new[] { new Vector3(-4, -10, 230), new Vector3(4, -10, 230), new Vector3(0, -10, 143), new Vector3(0, 157, 230) })
 		{
 			GameObject floor = Obj("Floor", null, typeof(BoxCollider));
 			floor.tag = "platform";
-			floor.transform.position = new Vector3(x, -0.5f, 110);
-			floor.transform.localScale = new Vector3(2, 1, 240);
+			floor.transform.position = new Vector3(f.x, -0.5f, (f.y + f.z) / 2);
+			floor.transform.localScale = new Vector3(2, 1, f.z - f.y);
 		}
 	}
 

@@ -48,8 +48,10 @@ namespace UnityEngine
 	public static class Physics
 	{
 		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
-		const float Skin = 0.01f;
+		const float Skin = 0.01f, Landing = 0.1f;
 		static HashSet<Tuple<Collider, Collider>> touching = new HashSet<Tuple<Collider, Collider>>();
+
+		internal static void Reset() { touching.Clear(); }
 
 		static List<Collider> Live()
 		{
@@ -100,7 +102,7 @@ namespace UnityEngine
 					if (floor.isTrigger || floor.gameObject == body.gameObject || floor is SphereCollider || floor.GetComponent<Rigidbody>() != null && !floor.GetComponent<Rigidbody>().isKinematic) continue;
 					float top = floor.Max.y, half = own.Extents.y;
 					Vector3 c = t.position, min = floor.Min, max = floor.Max;
-					if (before.y - half >= top - Skin && c.y - half < top && c.x >= min.x - half && c.x <= max.x + half && c.z >= min.z - half && c.z <= max.z + half)
+					if (before.y - half >= top - Landing && c.y - half < top && c.x >= min.x - half && c.x <= max.x + half && c.z >= min.z - half && c.z <= max.z + half)
 					{
 						t.position = new Vector3(c.x, top + half - Skin / 2, c.z);
 						body.velocity = Vector3.zero;
@@ -118,10 +120,12 @@ namespace UnityEngine
 					if (a.gameObject == b.gameObject || !(moving || (a.isTrigger || b.isTrigger) && (ra != null || rb != null))) continue;
 					if (Overlap(a, b)) now.Add(Tuple.Create(a, b));
 				}
-			foreach (var pair in now)
-				Contact(pair, touching.Contains(pair) ? "Stay" : "Enter");
+			// Ended contacts are told first, so a body that moves from one collider onto the next
+			// in one step hears the new one last.
 			foreach (var pair in touching.Where(p => !now.Contains(p)).ToList())
 				Contact(pair, "Exit");
+			foreach (var pair in now)
+				Contact(pair, touching.Contains(pair) ? "Stay" : "Enter");
 			touching = now;
 		}
 

@@ -84,7 +84,6 @@ namespace UnityEngine
 	{
 		public static int loadedLevel;
 		public static bool genuineCheckAvailable { get { return false; } }
-		public static string loadedLevelName { get { return loadedLevel.ToString(); } }
 		public static void LoadLevel(int index) { Host.pendingLoad = index; }
 		public static void LoadLevel(string name) { Host.pendingLoad = Host.IndexOf(name); }
 		public static AsyncOperation LoadLevelAsync(int index)

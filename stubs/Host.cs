@@ -29,7 +29,13 @@ namespace UnityEngine
 		/// <summary>Destroys every object and sets time, input, scenes and the quit flag back.</summary>
 		public static void Reset()
 		{
+			foreach (GameObject go in objects)
+			{
+				go.destroyed = true;
+				foreach (Component c in go.components) c.destroyed = true;
+			}
 			objects.Clear();
+			Physics.Reset();
 			destroyQueue.Clear();
 			builders.Clear();
 			sceneIndex.Clear();

@@ -1,0 +1,105 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class StartTests : Game
+{
+	public StartTests()
+	{
+		GUIListener.startNewGame = false;
+		BallSwipeController.distanceTraveled = 0;
+		GameController.bg = 0;
+	}
+
+	static bool Gravity() { return CameraTarget.mainBall.GetComponent<Rigidbody>().useGravity; }
+
+	/// <summary>Builds a button's target in the loaded scene and presses it.</summary>
+	static void Press<T>(string method) where T : Component
+	{
+		new GameObject(typeof(T).Name).AddComponent<T>();
+		Do("press " + typeof(T).Name + "." + method);
+	}
+
+	[Fact]
+	public void TheGameOpensOnTheMenuWithTheSavedCoinsAndGems()
+	{
+		new Preferences().SetUserEarnedCoins("250", "SALT_PLACEHOLDER");
+		new Preferences().SetUserEarnedGems("40", "SALT_PLACEHOLDER");
+		PlayerPrefs.Save();
+
+		Start("seed 1", "wait 3");
+
+		Assert.Equal(1, Application.loadedLevel);
+		Assert.True(Find("Canvas(Clone)/UI/PlayPanel").activeSelf);
+		Assert.Equal("250", TextOf("Canvas(Clone)/UI/GamePlayHUD/CoinsText"));
+		Assert.Equal("40", TextOf("Canvas(Clone)/UI/GamePlayHUD/GemsText"));
+		Assert.False(Find("Canvas(Clone)/UI/GamePlayHUD/ScoreText").activeSelf);
+		Do("wait 2");
+		Assert.Equal(0, BallSwipeController.distanceTraveled);
+	}
+
+	[Fact]
+	public void TheSplashFadesThenLoadsTheGameWhileTheBarGrows()
+	{
+		Start("wait 1");
+		Image overlay = Find("Splash/Overlay").GetComponent<Image>();
+		RectTransform bar = Find("Splash/ProgressBar").GetComponent<RectTransform>();
+		Assert.InRange(overlay.color.a, 0.06f, 0.9f);
+
+		var widths = new List<float>();
+		while (Application.loadedLevel == 0 && Time.time < 3)
+		{
+			Host.Step();
+			if (bar.sizeDelta.x > 0)
+			{
+				Assert.False(overlay.enabled);
+				widths.Add(bar.sizeDelta.x);
+			}
+		}
+		Assert.Equal(1, Application.loadedLevel);
+		Assert.Equal(new float[] { 50, 100, 150 }, widths);
+	}
+
+	[Fact]
+	public void SceneButtonsLoadTheGameOrTheSplash()
+	{
+		Start("wait 3");
+		Press<GameController>("Home");
+		Assert.Equal(0, Application.loadedLevel);
+		Press<GameController>("LoadLevel 3");
+		Assert.Equal(1, Application.loadedLevel);
+		Assert.Equal(3, GameController.bg);
+
+		Press<GameController>("Home");
+		Press<SceneLoader>("LoadLevel 0");
+		Assert.Equal(1, Application.loadedLevel);
+	}
+
+	[Fact]
+	public void TheFirstPlayOpensTheTutorial()
+	{
+		Start("wait 3", "press GUIListener.PlayButtonListener", "wait 0.5");
+		Assert.Equal(2, Application.loadedLevel);
+		Assert.NotNull(CameraTarget_tutorial.mainBall);
+		Assert.Equal("", PlayerPrefs.GetString("Tutorial"));
+	}
+
+	[Fact]
+	public void LaterPlaysCountDownThenStartTheRun()
+	{
+		PlayerPrefs.SetString("Tutorial", "True");
+		PlayerPrefs.Save();
+		Start("seed 1", "wait 3", "press GUIListener.PlayButtonListener", "wait 2.3");
+		Assert.Equal(1, Application.loadedLevel);
+		Assert.False(Gravity());
+		Assert.False(Find("Canvas(Clone)/UI/GamePlayHUD/ScoreText").activeSelf);
+
+		Do("wait 0.3");
+		Assert.True(Gravity());
+		Assert.True(Find("Canvas(Clone)/UI/GamePlayHUD/ScoreText").activeSelf);
+		Assert.True(Find("Canvas(Clone)/UI/GamePlayHUD/Pause").activeSelf);
+		Do("wait 0.5");
+		Assert.True(BallSwipeController.distanceTraveled > 5);
+	}
+}
