@@ -75,8 +75,6 @@ public class Localization : MonoBehaviour {
 	void OnEnable()
 	{
 
-				// This switch stops at index 9, so with Welsh (10) chosen, re-enabling keeps the
-				// text set earlier by Start.
 				switch (LanguagePrefs.gs_iLanguageType) {
 		case 0:
 				gameObject.GetComponent<Text>().text = English;
@@ -117,7 +115,9 @@ public class Localization : MonoBehaviour {
 			gameObject.GetComponent<Text>().text = Chinese;
 			break;
 		
-		
+		case 10:
+			gameObject.GetComponent<Text>().text = Welsh;
+			break;
 		}
 
 

@@ -26,9 +26,12 @@ namespace UnityEngine
 		/// <summary>True once Application.Quit has run.</summary>
 		public static bool Quitted { get; internal set; }
 
-		/// <summary>Destroys every object and sets time, input, scenes and the quit flag back.</summary>
+		/// <summary>Destroys every object (OnDisable and OnDestroy are sent) and sets time, input, scenes
+		/// and the quit flag back.</summary>
 		public static void Reset()
 		{
+			foreach (GameObject go in objects.Where(g => g.transform.parent == null).ToList()) DestroyNow(go);
+			// What those messages made (a Persistent instance, say) goes too, without messages.
 			foreach (GameObject go in objects)
 			{
 				go.destroyed = true;

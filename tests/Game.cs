@@ -20,7 +20,11 @@ public abstract class Game : IDisposable
 		Host.Reset();
 	}
 
-	public void Dispose() { File.Delete(prefs); }
+	public void Dispose()
+	{
+		Host.Reset();
+		File.Delete(prefs);
+	}
 
 	/// <summary>Starts the game at scene 0, as the engine does, and runs the commands.</summary>
 	protected static void Start(params string[] commands)
