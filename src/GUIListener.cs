@@ -1195,16 +1195,16 @@ public class GUIListener :MonoBehaviour {
             miLifetimeHighScore = (int)BallSwipeController.distanceTraveled;
            
         }
-        // Leaderboard scores are split by the continue counter: a count of 2 or more is reported
-        // to the gems board, anything lower to the no-gems board. Since each continue adds 10, one
-        // continue is enough to send a run to the gems board.
-        if(BallSwipeController.distanceTraveled > miLifetimeHighScore_withGem && miSaveMeCount >= 2)
+        // Leaderboard scores are split by the continue counter, which rises by 10 each time the
+        // continue panel opens: 20 or more means a continue was taken, and the run is reported to
+        // the gems board; anything lower goes to the no-gems board.
+        if(BallSwipeController.distanceTraveled > miLifetimeHighScore_withGem && miSaveMeCount >= 20)
         {
 			miLifetimeHighScore_withGem = (int)BallSwipeController.distanceTraveled;
 
            mobjCameraMain.GetComponent<GameCenter>().ReportScoreToLeaderboardsWithGems(miLifetimeHighScore_withGem);
         }
-        if(BallSwipeController.distanceTraveled > miLifetimeHighScore_NoGemsUsed && miSaveMeCount < 2)
+        if(BallSwipeController.distanceTraveled > miLifetimeHighScore_NoGemsUsed && miSaveMeCount < 20)
         {
             miLifetimeHighScore_NoGemsUsed = (int)BallSwipeController.distanceTraveled;
             mobjCameraMain.GetComponent<GameCenter>().ReportScoreToLeaderboardsWithoutGems(miLifetimeHighScore_NoGemsUsed);

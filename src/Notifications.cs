@@ -27,6 +27,7 @@ public class Notifications : MonoBehaviour {
 				
 				
 		// Resets today's play count and best score, both stored and in memory.
+		mobjPref.PlayedNoOfTimes = 0;
 		GUIListener.miNoOfTimesPlayed = 0;		
 		
 		

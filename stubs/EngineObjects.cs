@@ -82,7 +82,7 @@ namespace UnityEngine
 			bool was = activeInHierarchy;
 			active = value;
 			if (was == activeInHierarchy || !InScene) return;
-			foreach (GameObject go in transform.Tree().Where(t => t.gameObject.activeSelf).Select(t => t.gameObject))
+			foreach (GameObject go in transform.Tree().Where(t => t == transform || t.gameObject.activeSelf).Select(t => t.gameObject))
 			{
 				if (value) Host.Wake(go);
 				else

@@ -1,0 +1,129 @@
+using System;
+using System.IO;
+using Prime31;
+using UnityEngine;
+using Xunit;
+
+public class EndScreenTests : Game
+{
+	const string End = "Canvas(Clone)/UI/EndPanel/";
+
+	/// <summary>Starts the game at the menu, the tutorial used.</summary>
+	static void Menu(int seed)
+	{
+		PlayerPrefs.SetString("Tutorial", "True");
+		PlayerPrefs.Save();
+		GUIListener.startNewGame = false;
+		Start("seed " + seed, "wait 3");
+	}
+
+	/// <summary>Plays a run to its end: the ball is put at the distance once it runs (0: it falls at
+	/// the first gap, at about 33).</summary>
+	static void Run(float distance = 0)
+	{
+		Do("press GUIListener.PlayButtonListener", "wait 3");
+		if (distance > 0) BallSwipeController.distanceTraveled = distance;
+		Do("wait 3");
+	}
+
+	static bool Shown(string path) { return Find(End + path).activeInHierarchy; }
+
+	[Fact]
+	public void EndScreenShowsTheRunThenReplayCountsDownAndHomeGoesToTheMenu()
+	{
+		Menu(1);
+		Run();
+		Assert.Equal(((int)BallSwipeController.distanceTraveled).ToString(), TextOf(End + "Score"));
+		Assert.Equal("NEW BEST", TextOf(End + "Best"));
+
+		Do("press GUIListener.RePlayButtonListener", "wait 2");
+		Assert.False(Shown("Score"));
+		Assert.False(CameraTarget.mainBall.GetComponent<Rigidbody>().useGravity);
+		GUIListener.miLifetimeHighScore = GUIListener.miLifetimeHighScore_withGem = 1000;
+		Do("wait 4");
+		Assert.Equal("Best 1000", TextOf(End + "Best"));
+
+		Do("press GUIListener.HomeButtonListner");
+		Assert.False(Shown("Score"));
+		Assert.True(Find("Canvas(Clone)/UI/PlayPanel").activeSelf);
+	}
+
+	[Fact]
+	public void RunPast500ReportsThe500mAchievementAndTheNoGemsScore()
+	{
+		Menu(1);
+		GameCenter center = Camera.main.GetComponent<GameCenter>();
+		center.travelled500MetersId += Guid.NewGuid();
+		Run(600);
+		Assert.True(Shown("Score"));
+		Assert.True(PlayGameServices.isAchievementUnlocked(center.travelled500MetersId));
+		Assert.Equal(long.Parse(TextOf(End + "Score")), PlayGameServices.getSubmittedScore(center.leaderboardWithoutGemsId));
+	}
+
+	[Fact]
+	public void RateUsOpensTheStoreLink()
+	{
+		Menu(1);
+		Run(1200);
+		Assert.True(Shown("RateUsOffer"));
+		var log = new StringWriter();
+		TextWriter console = Console.Out;
+		Console.SetOut(log);
+		try { Do("press GUIListener.RateUsBtnListener"); }
+		finally { Console.SetOut(console); }
+		Assert.Contains("OpenURL: " + Persistent<Strings>.Instance.StoreLink, log.ToString());
+		Assert.True(Shown("RateUsUsed"));
+	}
+
+	[Fact]
+	public void FreeGiftAdds100GemsAndStartsItsTimer()
+	{
+		Menu(1);
+		Persistent<DataManager>.Instance.lastFreeGiftInterval = -360;
+		Run();
+		Assert.True(Shown("GiftOffer"));
+		int gems = BallSwipeController.gemsCollected;
+		Do("press GUIListener.GiftBtnListener", "wait 4");
+		Assert.Equal(gems + 100, BallSwipeController.gemsCollected);
+		Assert.True(Shown("GiftTimer"));
+		Assert.Equal("5:56", TextOf(End + "GiftTimer/TimerText"));
+	}
+
+	[Fact]
+	public void BallOfferOpensTheShopOnThatBall()
+	{
+		Menu(1);
+		BallSwipeController.gemsCollected = 600;
+		Run();
+		Assert.True(Shown("BallOffer"));
+		Do("press GUIListener.UnlockableBalls", "wait 1");
+		Assert.True(Find("Canvas(Clone)/UI/StorePanel").activeSelf);
+		Assert.Equal("500", TextOf("Canvas(Clone)/UI/StorePanel/PriceBg/Price"));
+	}
+
+	[Fact]
+	public void WatchingAVideoGives20Gems()
+	{
+		Menu(3);
+		Run();
+		Assert.True(Shown("VideoOffer"));
+		int gems = BallSwipeController.gemsCollected;
+		Do("press GUIListener.WatchVideoListener", "wait 3");
+		Assert.Equal(gems + 20, BallSwipeController.gemsCollected);
+		Assert.True(Find("Canvas(Clone)/UI/RewardSplash").activeSelf);
+		Assert.Equal("+ 20", TextOf("Canvas(Clone)/UI/RewardSplash/Reward_txt"));
+	}
+
+	[Fact]
+	public void ContinueForFreeRunsTheBallAgain()
+	{
+		Menu(1);
+		BallSwipeController.gemsCollected = 10;
+		Run(150);
+		Assert.True(Find("Canvas(Clone)/UI/ETPanel").activeSelf);
+		float z = CameraTarget.mainBall.transform.position.z;
+		Do("press GUIListener.ContinueForFreeListener", "wait 4");
+		Assert.True(CameraTarget.mainBall.activeSelf);
+		Assert.True(CameraTarget.mainBall.transform.position.z > z + 10);
+	}
+}
