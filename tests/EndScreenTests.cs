@@ -13,7 +13,6 @@ public class EndScreenTests : Game
 	{
 		PlayerPrefs.SetString("Tutorial", "True");
 		PlayerPrefs.Save();
-		GUIListener.startNewGame = false;
 		Start("seed " + seed, "wait 3");
 	}
 

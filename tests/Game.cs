@@ -18,6 +18,10 @@ public abstract class Game : IDisposable
 		File.WriteAllText(prefs, "");
 		Environment.SetEnvironmentVariable("GAME_PREFS", prefs);
 		Host.Reset();
+		// The game keeps its run on statics: each test begins with none going.
+		GUIListener.startNewGame = GUIListener.active = GUIListener.saveMeCalled = BallSwipeController.pauseGame = false;
+		GUIListener_tutorial.startNewGame = true;
+		BallSwipeController.distanceTraveled = BallSwipeController_tutorial.distanceTraveled = 0;
 	}
 
 	public void Dispose()

@@ -19,8 +19,6 @@ public class MenuTests : Game
 		saved.SetBallUnlockStatus(unlocked, "SALT_PLACEHOLDER");
 		saved.SetWorldUnlockStatus(unlocked, "SALT_PLACEHOLDER");
 		PlayerPrefs.Save();
-		// The WorldEditors of earlier tests, gone with their scenes, still listen.
-		WorldEditor.mobjActionChangeBall = WorldEditor.mobjActionWorldChanged = null;
 		GUIListener.startNewGame = false;
 		BallSwipeController.distanceTraveled = 0;
 		LanguagePrefs.gs_iLanguageType = 0;

@@ -17,7 +17,6 @@ public class ServicesTests : Game
 		PlayerPrefs.SetString("Tutorial", "True");
 		for (int i = 0; i < pairs.Length; i += 2) PlayerPrefs.SetString(pairs[i], pairs[i + 1]);
 		PlayerPrefs.Save();
-		GUIListener.startNewGame = false;
 	}
 
 	static string Logged(params string[] commands)

@@ -7,8 +7,6 @@ public class StartTests : Game
 {
 	public StartTests()
 	{
-		GUIListener.startNewGame = false;
-		BallSwipeController.distanceTraveled = 0;
 		GameController.bg = 0;
 	}
 

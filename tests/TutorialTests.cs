@@ -6,14 +6,6 @@ public class TutorialTests : Game
 	const string Salt = "SALT_PLACEHOLDER";
 	static readonly string[] Swipes = { "up", "left", "right", "up", "left", "right", "up" };
 
-	public TutorialTests()
-	{
-		GUIListener.startNewGame = false;
-		GUIListener_tutorial.startNewGame = true;
-		BallSwipeController.distanceTraveled = 0;
-		BallSwipeController_tutorial.distanceTraveled = 0;
-	}
-
 	/// <summary>Opens the tutorial as the game does: the first play from the menu.</summary>
 	static void OpenTutorial(params string[] then)
 	{
