@@ -133,7 +133,6 @@ namespace UnityEngine
 		{
 			return transform.Tree().Where(t => t.gameObject.activeInHierarchy).SelectMany(t => t.gameObject.components.OfType<T>()).FirstOrDefault();
 		}
-		public T[] GetComponentsInChildren<T>() { return transform.Tree().SelectMany(t => t.gameObject.components.OfType<T>()).ToArray(); }
 		public T GetComponentInParent<T>()
 		{
 			for (Transform t = transform; t != null; t = t.parent)
@@ -148,7 +147,6 @@ namespace UnityEngine
 		{
 			return Host.Objects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
 		}
-		public static GameObject FindWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
 		public static GameObject[] FindGameObjectsWithTag(string tag)
 		{
 			return Host.Objects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
@@ -170,7 +168,7 @@ namespace UnityEngine
 		public override string ToString() { return gameObject.name + " (" + GetType().Name + ")"; }
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal Transform parentT;
 		internal List<Transform> children = new List<Transform>();
@@ -190,7 +188,6 @@ namespace UnityEngine
 				position = p;
 			}
 		}
-		public void SetParent(Transform p) { parent = p; }
 		public Transform root { get { return parentT == null ? this : parentT.root; } }
 		public Vector3 position
 		{
@@ -198,10 +195,8 @@ namespace UnityEngine
 			set { localPosition = parentT == null ? value : value - parentT.position; }
 		}
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return eulerAngles; } set { eulerAngles = value; } }
 		public void Rotate(float x, float y, float z) { rotation = rotation * Quaternion.Euler(x, y, z); }
 		public void Translate(float x, float y, float z) { position = position + new Vector3(x, y, z); }
-		public void Translate(Vector3 v) { position = position + v; }
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int i) { return children[i]; }
 		public Transform FindChild(string n) { return Find(n); }
@@ -216,7 +211,6 @@ namespace UnityEngine
 			}
 			return t;
 		}
-		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 		internal IEnumerable<Transform> Tree()
 		{
 			yield return this;
@@ -242,7 +236,6 @@ namespace UnityEngine
 				if (awoken && gameObject.activeInHierarchy && gameObject.InScene) Host.Call(this, value ? "OnEnable" : "OnDisable");
 			}
 		}
-		public bool isActiveAndEnabled { get { return enabledSelf && gameObject.activeInHierarchy; } }
 	}
 
 	public class Coroutine : YieldInstruction
@@ -273,11 +266,6 @@ namespace UnityEngine
 			Host.Resume(c);
 			return c;
 		}
-		public Coroutine StartCoroutine(string method)
-		{
-			return StartCoroutine((IEnumerator)Host.Find(GetType(), method).Invoke(this, null));
-		}
-		public void StopCoroutine(Coroutine c) { if (c != null) { c.done = true; coroutines.Remove(c); } }
 		public void StopAllCoroutines()
 		{
 			foreach (Coroutine c in coroutines) c.done = true;
@@ -285,8 +273,6 @@ namespace UnityEngine
 		}
 		public void Invoke(string method, float time) { invokes.Add(new KeyValuePair<string, float>(method, Time.time + time)); }
 		public void CancelInvoke(string method) { invokes.RemoveAll(i => i.Key == method); }
-		public void CancelInvoke() { invokes.Clear(); }
-		public bool IsInvoking(string method) { return invokes.Any(i => i.Key == method); }
 		public static void print(object message) { Debug.Log(message); }
 	}
 
@@ -294,6 +280,4 @@ namespace UnityEngine
 	public class SerializeField : Attribute { }
 	[AttributeUsage(AttributeTargets.Field)]
 	public class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
-	[AttributeUsage(AttributeTargets.Field)]
-	public class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
 }

@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum RigidbodyConstraints { None = 0, FreezeAll = 126 }
+	public enum RigidbodyConstraints { None }
 
 	public class Rigidbody : Component
 	{
@@ -38,8 +38,6 @@ namespace UnityEngine
 	public class Collision
 	{
 		public GameObject gameObject;
-		public Collider collider;
-		public Transform transform { get { return gameObject.transform; } }
 	}
 
 	public class Collision2D { public GameObject gameObject; }
@@ -135,8 +133,8 @@ namespace UnityEngine
 			bool trigger = a.isTrigger || b.isTrigger;
 			if (trigger && phase == "Stay") return;
 			string message = (trigger ? "OnTrigger" : "OnCollision") + phase;
-			if (a.gameObject.InScene && a.gameObject.activeInHierarchy) Host.Send(a.gameObject, message, trigger ? (object)b : new Collision { gameObject = b.gameObject, collider = b });
-			if (b.gameObject.InScene && b.gameObject.activeInHierarchy) Host.Send(b.gameObject, message, trigger ? (object)a : new Collision { gameObject = a.gameObject, collider = a });
+			if (a.gameObject.InScene && a.gameObject.activeInHierarchy) Host.Send(a.gameObject, message, trigger ? (object)b : new Collision { gameObject = b.gameObject });
+			if (b.gameObject.InScene && b.gameObject.activeInHierarchy) Host.Send(b.gameObject, message, trigger ? (object)a : new Collision { gameObject = a.gameObject });
 		}
 	}
 }

@@ -15,7 +15,6 @@ namespace UnityEngine
 		public static float timeScale = 1;
 		public static float time { get { return scaledTime; } }
 		public static float deltaTime { get { return inFixed ? Host.FixedStep * timeScale : frameDelta; } }
-		public static float fixedDeltaTime { get { return Host.FixedStep; } }
 		public static float realtimeSinceStartup { get { return realTime; } }
 		internal static void BeginFrame(float dt)
 		{
@@ -135,7 +134,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Console.WriteLine(message); }
-		public static void LogError(object message) { Console.WriteLine("Error: " + message); }
 		public static void LogException(Exception e) { Console.WriteLine("Exception: " + e); }
 	}
 
@@ -169,7 +167,6 @@ namespace UnityEngine
 		public bool isDone { get { return task.IsCompleted; } }
 		public string error { get { return task.IsFaulted ? task.Exception.GetBaseException().Message : null; } }
 		public byte[] bytes { get { return task.IsCompletedSuccessfully ? task.Result : null; } }
-		public string text { get { return bytes == null ? null : System.Text.Encoding.UTF8.GetString(bytes); } }
 		public Texture2D texture { get { return Texture2D.FromBytes(bytes); } }
 	}
 }

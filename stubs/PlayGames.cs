@@ -59,7 +59,6 @@ namespace Prime31
     {
         static bool signedIn;
         static readonly HashSet<string> unlocked = new HashSet<string>();
-        static readonly Dictionary<string, float> progress = new Dictionary<string, float>();
         static readonly Dictionary<string, long> scores = new Dictionary<string, long>();
 
         /// <summary>Signs in the local player (the machine's user name) and raises authenticationSucceededEvent.</summary>
@@ -100,14 +99,9 @@ namespace Prime31
             GPGManager.RaiseUnlockAchievementSucceeded(achievementId, newlyUnlocked);
         }
 
-        /// <summary>Keeps the highest progress (percent) reported for the achievement. It does not unlock it.</summary>
+        /// <summary>Prints the progress (percent) reported for the achievement. It does not unlock it.</summary>
         public static void reportAchievementProgress(string achievementId, float percent)
         {
-            float old;
-            if (!progress.TryGetValue(achievementId, out old) || percent > old)
-            {
-                progress[achievementId] = percent;
-            }
             Debug.Log("Play Games: achievement " + achievementId + " progress " + percent + "%");
         }
 
@@ -115,13 +109,6 @@ namespace Prime31
         public static bool isAchievementUnlocked(string achievementId)
         {
             return unlocked.Contains(achievementId);
-        }
-
-        /// <summary>For tests: the highest progress reported for the achievement, 0 if none.</summary>
-        public static float getAchievementProgress(string achievementId)
-        {
-            float value;
-            return progress.TryGetValue(achievementId, out value) ? value : 0f;
         }
 
         public static void showAchievements()
