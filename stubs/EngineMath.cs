@@ -121,7 +121,7 @@ namespace UnityEngine
 		/// <summary>The upper bound is left out.</summary>
 		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
 		/// <summary>Both bounds are included.</summary>
-		public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
+		public static float Range(float min, float max) { return min + (float)(rng.Next() / (double)(int.MaxValue - 1)) * (max - min); }
 		public static Vector3 insideUnitSphere
 		{
 			get
