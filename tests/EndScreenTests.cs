@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using Prime31;
 using UnityEngine;
 using Xunit;
@@ -11,8 +10,7 @@ public class EndScreenTests : Game
 	/// <summary>Starts the game at the menu, the tutorial used.</summary>
 	static void Menu(int seed)
 	{
-		PlayerPrefs.SetString("Tutorial", "True");
-		PlayerPrefs.Save();
+		TutorialUsed();
 		Start("seed " + seed, "wait 3");
 	}
 
@@ -65,12 +63,7 @@ public class EndScreenTests : Game
 		Menu(1);
 		Run(1200);
 		Assert.True(Shown("RateUsOffer"));
-		var log = new StringWriter();
-		TextWriter console = Console.Out;
-		Console.SetOut(log);
-		try { Do("press GUIListener.RateUsBtnListener"); }
-		finally { Console.SetOut(console); }
-		Assert.Contains("OpenURL: " + Persistent<Strings>.Instance.StoreLink, log.ToString());
+		Assert.Contains("OpenURL: " + Persistent<Strings>.Instance.StoreLink, Logged("press GUIListener.RateUsBtnListener"));
 		Assert.True(Shown("RateUsUsed"));
 	}
 

@@ -47,4 +47,24 @@ public abstract class Game : IDisposable
 	}
 
 	protected static string TextOf(string path) { return Find(path).GetComponent<Text>().text; }
+
+	/// <summary>What the action writes to the console.</summary>
+	protected static string Logged(Action act)
+	{
+		TextWriter was = Console.Out;
+		var log = new StringWriter();
+		Console.SetOut(log);
+		try { act(); }
+		finally { Console.SetOut(was); }
+		return log.ToString().Replace("\r", "");
+	}
+
+	protected static string Logged(params string[] commands) { return Logged(() => Do(commands)); }
+
+	/// <summary>Saves the tutorial as used, so that Play starts a run.</summary>
+	protected static void TutorialUsed()
+	{
+		PlayerPrefs.SetString("Tutorial", "True");
+		PlayerPrefs.Save();
+	}
 }

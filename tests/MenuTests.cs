@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -8,7 +7,7 @@ public class MenuTests : Game
 {
 	const string UI = "Canvas(Clone)/UI/";
 
-	public MenuTests() { File.WriteAllText(prefs, "Tutorial=True"); }
+	public MenuTests() { TutorialUsed(); }
 
 	/// <summary>Saves the gems and the unlocked balls and worlds, then opens the menu.</summary>
 	static void Menu(int gems = 0, string unlocked = "1000000000000000")
@@ -171,17 +170,6 @@ public class MenuTests : Game
 		Do("press GUIListener.ShopBuyBtnListener", "press GUIListener.ShopBackBtnListener");
 		Assert.True(Shown("EndPanel"));
 		Assert.False(Shown("EndPanel/BallOffer"));
-	}
-
-	/// <summary>What the action writes to the console.</summary>
-	static string Logged(Action act)
-	{
-		TextWriter was = Console.Out;
-		var log = new StringWriter();
-		Console.SetOut(log);
-		try { act(); }
-		finally { Console.SetOut(was); }
-		return log.ToString().Replace("\r", "");
 	}
 
 	/// <summary>A press at (500, 500) moved by d, then by 2d, and let go; returns what was logged.</summary>

@@ -7,11 +7,7 @@ using Xunit;
 
 public class RunTests : Game
 {
-	public RunTests()
-	{
-		PlayerPrefs.SetString("Tutorial", "True");
-		PlayerPrefs.Save();
-	}
+	public RunTests() { TutorialUsed(); }
 
 	static GameObject Ball { get { return CameraTarget.mainBall; } }
 	static Vector3 At { get { return Ball.transform.position; } }

@@ -14,19 +14,8 @@ public class ServicesTests : Game
 	/// <summary>Saves the preferences (key, value, ...) with the tutorial used; the game starts at the menu.</summary>
 	static void Prefs(params string[] pairs)
 	{
-		PlayerPrefs.SetString("Tutorial", "True");
 		for (int i = 0; i < pairs.Length; i += 2) PlayerPrefs.SetString(pairs[i], pairs[i + 1]);
-		PlayerPrefs.Save();
-	}
-
-	static string Logged(params string[] commands)
-	{
-		TextWriter console = Console.Out;
-		var log = new StringWriter();
-		Console.SetOut(log);
-		try { Do(commands); }
-		finally { Console.SetOut(console); }
-		return log.ToString();
+		TutorialUsed();
 	}
 
 	[Fact]

@@ -86,8 +86,7 @@ public class StartTests : Game
 	[Fact]
 	public void LaterPlaysCountDownThenStartTheRun()
 	{
-		PlayerPrefs.SetString("Tutorial", "True");
-		PlayerPrefs.Save();
+		TutorialUsed();
 		Start("seed 1", "wait 3", "press GUIListener.PlayButtonListener", "wait 2.3");
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.False(Gravity());

@@ -53,8 +53,7 @@ public class TutorialTests : Game
 	[Fact]
 	public void AReplayedTutorialEndsOnTheMenu()
 	{
-		PlayerPrefs.SetString("Tutorial", "True");
-		PlayerPrefs.Save();
+		TutorialUsed();
 		Start("seed 1", "wait 3", "press GUIListener.TutorialButtonListener", "wait 3");
 		foreach (string s in Swipes) Do("swipe " + s, "wait 2.5");
 		Do("wait 3");
