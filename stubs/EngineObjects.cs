@@ -240,7 +240,7 @@ namespace UnityEngine
 
 	public class Coroutine : YieldInstruction
 	{
-		internal Stack<IEnumerator> stack = new Stack<IEnumerator>();
+		internal IEnumerator routine;
 		internal MonoBehaviour owner;
 		internal object waitFor;
 		internal bool done;
@@ -260,8 +260,7 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
-			var c = new Coroutine { owner = this };
-			c.stack.Push(routine);
+			var c = new Coroutine { owner = this, routine = routine };
 			coroutines.Add(c);
 			Host.Resume(c);
 			return c;

@@ -138,7 +138,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour m in Behaviours().OfType<MonoBehaviour>())
 			{
 				foreach (Coroutine c in m.coroutines.ToArray())
-					if (c.waitFor == null || Ready(c.waitFor)) { c.waitFor = null; Resume(c); }
+					if (Ready(c.waitFor)) Resume(c);
 				foreach (var inv in m.invokes.Where(i => i.Value <= Time.time + 1e-5f).ToList())
 				{
 					m.invokes.Remove(inv);
@@ -148,7 +148,7 @@ namespace UnityEngine
 			Broadcast("LateUpdate");
 			foreach (MonoBehaviour m in Behaviours().OfType<MonoBehaviour>())
 				foreach (Coroutine c in m.coroutines.ToArray())
-					if (c.waitFor is WaitForEndOfFrame) { c.waitFor = null; Resume(c); }
+					if (c.waitFor is WaitForEndOfFrame) Resume(c);
 			foreach (var d in destroyQueue.Where(d => d.Value <= Time.time + 1e-5f).ToList())
 			{
 				destroyQueue.Remove(d);
@@ -164,26 +164,21 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>null waits a frame, a float (from WaitForSeconds) until that time; WaitForEndOfFrame
+		/// resumes at the end of the frame instead.</summary>
 		static bool Ready(object w)
 		{
-			if (w is WaitForSeconds) return false;
-			if (w is float) return (float)w <= Time.time + 1e-5f;
-			if (w is Coroutine) return ((Coroutine)w).done;
-			if (w is WWW) return ((WWW)w).isDone;
-			if (w is AsyncOperation) return ((AsyncOperation)w).isDone;
-			return !(w is WaitForEndOfFrame);
+			return w is float ? (float)w <= Time.time + 1e-5f : !(w is WaitForEndOfFrame);
 		}
 
 		/// <summary>Runs a coroutine to its next yield.</summary>
 		internal static void Resume(Coroutine c)
 		{
-			while (!c.done && c.stack.Count > 0)
+			if (c.done) return;
+			if (c.routine.MoveNext())
 			{
-				IEnumerator e = c.stack.Peek();
-				if (!e.MoveNext()) { c.stack.Pop(); continue; }
-				object y = e.Current;
-				if (y is IEnumerator) { c.stack.Push((IEnumerator)y); continue; }
-				c.waitFor = y is WaitForSeconds ? (object)(Time.time + ((WaitForSeconds)y).seconds) : y ?? new object();
+				object y = c.routine.Current;
+				c.waitFor = y is WaitForSeconds ? (object)(Time.time + ((WaitForSeconds)y).seconds) : y;
 				return;
 			}
 			c.done = true;
@@ -202,8 +197,7 @@ namespace UnityEngine
 				if (!b.started)
 				{
 					b.started = true;
-					object r = Call(b, "Start");
-					if (r is IEnumerator && b is MonoBehaviour) ((MonoBehaviour)b).StartCoroutine((IEnumerator)r);
+					Call(b, "Start");
 				}
 		}
 
@@ -239,12 +233,12 @@ namespace UnityEngine
 		}
 
 		/// <summary>Calls the message on one component if its type has it.</summary>
-		internal static object Call(Component c, string message, object arg = null)
+		internal static void Call(Component c, string message, object arg = null)
 		{
 			MethodInfo m = Find(c.GetType(), message);
-			if (m == null) return null;
-			try { return m.Invoke(c, m.GetParameters().Length == 0 ? null : new[] { arg }); }
-			catch (TargetInvocationException e) { Debug.LogException(e.InnerException); return null; }
+			if (m == null) return;
+			try { m.Invoke(c, m.GetParameters().Length == 0 ? null : new[] { arg }); }
+			catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
 		}
 
 		internal static void DestroyNow(Object obj)
@@ -333,8 +327,7 @@ namespace UnityEngine
 		static object Remap(object value, Dictionary<object, object> map)
 		{
 			object mapped;
-			if (value != null && !(value is string) && map.TryGetValue(value, out mapped)) return mapped;
-			if (value is Coroutine || value is IEnumerator) return null;
+			if (value != null && map.TryGetValue(value, out mapped)) return mapped;
 			Array a = value as Array;
 			if (a != null && a.GetType().GetElementType().IsSubclassOf(typeof(Object)))
 			{
