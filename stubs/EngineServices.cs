@@ -150,12 +150,10 @@ namespace UnityEngine
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 		readonly System.Threading.Tasks.Task<byte[]> task;
-		public readonly string url;
 
 		public WWW(string url) : this(url, null) { }
 		public WWW(string url, WWWForm form)
 		{
-			this.url = url;
 			task = System.Threading.Tasks.Task.Run(async () =>
 			{
 				if (url.StartsWith("file://")) return File.ReadAllBytes(new Uri(url).LocalPath);
@@ -166,7 +164,6 @@ namespace UnityEngine
 		}
 		public bool isDone { get { return task.IsCompleted; } }
 		public string error { get { return task.IsFaulted ? task.Exception.GetBaseException().Message : null; } }
-		public byte[] bytes { get { return task.IsCompletedSuccessfully ? task.Result : null; } }
-		public Texture2D texture { get { return Texture2D.FromBytes(bytes); } }
+		public Texture2D texture { get { return Texture2D.FromBytes(task.IsCompletedSuccessfully ? task.Result : null); } }
 	}
 }
