@@ -5,7 +5,7 @@ using Xunit;
 
 public class EndScreenTests : Game
 {
-	const string End = "Canvas(Clone)/UI/EndPanel/";
+	const string End = UI + "EndPanel/";
 
 	/// <summary>Starts the game at the menu, the tutorial used.</summary>
 	static void Menu(int seed)
@@ -23,7 +23,6 @@ public class EndScreenTests : Game
 		Do("wait 3");
 	}
 
-	static bool Shown(string path) { return Find(End + path).activeInHierarchy; }
 
 	[Fact]
 	public void EndScreenShowsTheRunThenReplayCountsDownAndHomeGoesToTheMenu()
@@ -34,15 +33,15 @@ public class EndScreenTests : Game
 		Assert.Equal("NEW BEST", TextOf(End + "Best"));
 
 		Do("press GUIListener.RePlayButtonListener", "wait 2");
-		Assert.False(Shown("Score"));
+		Assert.False(Shown("EndPanel/Score"));
 		Assert.False(CameraTarget.mainBall.GetComponent<Rigidbody>().useGravity);
 		GUIListener.miLifetimeHighScore = GUIListener.miLifetimeHighScore_withGem = 1000;
 		Do("wait 4");
 		Assert.Equal("Best 1000", TextOf(End + "Best"));
 
 		Do("press GUIListener.HomeButtonListner");
-		Assert.False(Shown("Score"));
-		Assert.True(Find("Canvas(Clone)/UI/PlayPanel").activeSelf);
+		Assert.False(Shown("EndPanel/Score"));
+		Assert.True(Find(UI + "PlayPanel").activeSelf);
 	}
 
 	[Fact]
@@ -52,7 +51,7 @@ public class EndScreenTests : Game
 		GameCenter center = Camera.main.GetComponent<GameCenter>();
 		center.travelled500MetersId += Guid.NewGuid();
 		Run(600);
-		Assert.True(Shown("Score"));
+		Assert.True(Shown("EndPanel/Score"));
 		Assert.True(PlayGameServices.isAchievementUnlocked(center.travelled500MetersId));
 		Assert.Equal(long.Parse(TextOf(End + "Score")), PlayGameServices.getSubmittedScore(center.leaderboardWithoutGemsId));
 	}
@@ -62,9 +61,9 @@ public class EndScreenTests : Game
 	{
 		Menu(1);
 		Run(1200);
-		Assert.True(Shown("RateUsOffer"));
+		Assert.True(Shown("EndPanel/RateUsOffer"));
 		Assert.Contains("OpenURL: " + Persistent<Strings>.Instance.StoreLink, Logged("press GUIListener.RateUsBtnListener"));
-		Assert.True(Shown("RateUsUsed"));
+		Assert.True(Shown("EndPanel/RateUsUsed"));
 	}
 
 	[Fact]
@@ -73,11 +72,11 @@ public class EndScreenTests : Game
 		Menu(1);
 		Persistent<DataManager>.Instance.lastFreeGiftInterval = -360;
 		Run();
-		Assert.True(Shown("GiftOffer"));
+		Assert.True(Shown("EndPanel/GiftOffer"));
 		int gems = BallSwipeController.gemsCollected;
 		Do("press GUIListener.GiftBtnListener", "wait 4");
 		Assert.Equal(gems + 100, BallSwipeController.gemsCollected);
-		Assert.True(Shown("GiftTimer"));
+		Assert.True(Shown("EndPanel/GiftTimer"));
 		Assert.Equal("5:56", TextOf(End + "GiftTimer/TimerText"));
 	}
 
@@ -87,10 +86,10 @@ public class EndScreenTests : Game
 		Menu(1);
 		BallSwipeController.gemsCollected = 600;
 		Run();
-		Assert.True(Shown("BallOffer"));
+		Assert.True(Shown("EndPanel/BallOffer"));
 		Do("press GUIListener.UnlockableBalls", "wait 1");
-		Assert.True(Find("Canvas(Clone)/UI/StorePanel").activeSelf);
-		Assert.Equal("500", TextOf("Canvas(Clone)/UI/StorePanel/PriceBg/Price"));
+		Assert.True(Find(UI + "StorePanel").activeSelf);
+		Assert.Equal("500", TextOf(UI + "StorePanel/PriceBg/Price"));
 	}
 
 	[Fact]
@@ -98,12 +97,12 @@ public class EndScreenTests : Game
 	{
 		Menu(3);
 		Run();
-		Assert.True(Shown("VideoOffer"));
+		Assert.True(Shown("EndPanel/VideoOffer"));
 		int gems = BallSwipeController.gemsCollected;
 		Do("press GUIListener.WatchVideoListener", "wait 3");
 		Assert.Equal(gems + 20, BallSwipeController.gemsCollected);
-		Assert.True(Find("Canvas(Clone)/UI/RewardSplash").activeSelf);
-		Assert.Equal("+ 20", TextOf("Canvas(Clone)/UI/RewardSplash/Reward_txt"));
+		Assert.True(Find(UI + "RewardSplash").activeSelf);
+		Assert.Equal("+ 20", TextOf(UI + "RewardSplash/Reward_txt"));
 	}
 
 	[Fact]
@@ -112,7 +111,7 @@ public class EndScreenTests : Game
 		Menu(1);
 		BallSwipeController.gemsCollected = 10;
 		Run(150);
-		Assert.True(Find("Canvas(Clone)/UI/ETPanel").activeSelf);
+		Assert.True(Find(UI + "ETPanel").activeSelf);
 		float z = CameraTarget.mainBall.transform.position.z;
 		Do("press GUIListener.ContinueForFreeListener", "wait 4");
 		Assert.True(CameraTarget.mainBall.activeSelf);

@@ -46,6 +46,11 @@ public abstract class Game : IDisposable
 		return p.Length == 1 || root == null ? root : root.transform.Find(string.Join("/", p.Skip(1)))?.gameObject;
 	}
 
+	protected const string UI = "Canvas(Clone)/UI/";
+
+	/// <summary>Whether the object under the game's canvas is shown.</summary>
+	protected static bool Shown(string path) { return Find(UI + path).activeInHierarchy; }
+
 	protected static string TextOf(string path) { return Find(path).GetComponent<Text>().text; }
 
 	/// <summary>What the action writes to the console.</summary>

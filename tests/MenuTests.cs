@@ -5,8 +5,6 @@ using Xunit;
 
 public class MenuTests : Game
 {
-	const string UI = "Canvas(Clone)/UI/";
-
 	public MenuTests() { TutorialUsed(); }
 
 	/// <summary>Saves the gems and the unlocked balls and worlds, then opens the menu.</summary>
@@ -24,7 +22,6 @@ public class MenuTests : Game
 		Start("seed 1", "wait 3");
 	}
 
-	static bool Shown(string path) { return Find(UI + path).activeInHierarchy; }
 	static string Price() { return TextOf(UI + "StorePanel/PriceBg/Price"); }
 	static float BallZ() { return CameraTarget.mainBall.transform.position.z; }
 

@@ -11,7 +11,6 @@ public class RunTests : Game
 
 	static GameObject Ball { get { return CameraTarget.mainBall; } }
 	static Vector3 At { get { return Ball.transform.position; } }
-	static bool Shown(string panel) { return Find("Canvas(Clone)/UI/" + panel).activeSelf; }
 
 	/// <summary>Plays from the menu with the given gems; the ball rolls when the countdown ends.</summary>
 	static void Run(int gems = 0)
@@ -63,7 +62,7 @@ public class RunTests : Game
 		Do("wait 1.5");
 		Assert.True(Shown("EndPanel"));
 		Assert.False(Shown("ETPanel"));
-		Assert.Equal("33", TextOf("Canvas(Clone)/UI/EndPanel/Score"));
+		Assert.Equal("33", TextOf(UI + "EndPanel/Score"));
 	}
 
 	[Fact]
@@ -93,7 +92,7 @@ public class RunTests : Game
 		Assert.InRange(At.z, z + 2, z + 6);
 		Assert.Equal(1, BallSwipeController.coinsCollected);
 		Assert.Equal(1, BallSwipeController.gemsCollected);
-		Assert.Equal("1", TextOf("Canvas(Clone)/UI/GamePlayHUD/GemsText"));
+		Assert.Equal("1", TextOf(UI + "GamePlayHUD/GemsText"));
 	}
 
 	[Fact]
@@ -152,7 +151,7 @@ public class RunTests : Game
 		Assert.InRange(At.z, 108, 110);
 		Do("wait 1.5");
 		Assert.True(Shown("ETPanel"));
-		Assert.Equal("10", TextOf("Canvas(Clone)/UI/ETPanel/GemReq"));
+		Assert.Equal("10", TextOf(UI + "ETPanel/GemReq"));
 		Do("press GUIListener.ContinuePlayButtonListener");
 		Assert.Equal(15, BallSwipeController.gemsCollected);
 		Assert.False(Shown("ETPanel"));

@@ -51,7 +51,7 @@ public class ServicesTests : Game
 			string body = new StreamReader(context.Request.InputStream).ReadToEnd();
 			context.Response.Close();
 			Assert.Contains("ea=Result", body);
-			Assert.Contains("ev=" + TextOf("Canvas(Clone)/UI/EndPanel/Score") + "&", body + "&");
+			Assert.Contains("ev=" + TextOf(UI + "EndPanel/Score") + "&", body + "&");
 		}
 	}
 

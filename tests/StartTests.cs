@@ -29,10 +29,10 @@ public class StartTests : Game
 		Start("seed 1", "wait 3");
 
 		Assert.Equal(1, Application.loadedLevel);
-		Assert.True(Find("Canvas(Clone)/UI/PlayPanel").activeSelf);
-		Assert.Equal("250", TextOf("Canvas(Clone)/UI/GamePlayHUD/CoinsText"));
-		Assert.Equal("40", TextOf("Canvas(Clone)/UI/GamePlayHUD/GemsText"));
-		Assert.False(Find("Canvas(Clone)/UI/GamePlayHUD/ScoreText").activeSelf);
+		Assert.True(Find(UI + "PlayPanel").activeSelf);
+		Assert.Equal("250", TextOf(UI + "GamePlayHUD/CoinsText"));
+		Assert.Equal("40", TextOf(UI + "GamePlayHUD/GemsText"));
+		Assert.False(Find(UI + "GamePlayHUD/ScoreText").activeSelf);
 		Do("wait 2");
 		Assert.Equal(0, BallSwipeController.distanceTraveled);
 	}
@@ -90,12 +90,12 @@ public class StartTests : Game
 		Start("seed 1", "wait 3", "press GUIListener.PlayButtonListener", "wait 2.3");
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.False(Gravity());
-		Assert.False(Find("Canvas(Clone)/UI/GamePlayHUD/ScoreText").activeSelf);
+		Assert.False(Find(UI + "GamePlayHUD/ScoreText").activeSelf);
 
 		Do("wait 0.3");
 		Assert.True(Gravity());
-		Assert.True(Find("Canvas(Clone)/UI/GamePlayHUD/ScoreText").activeSelf);
-		Assert.True(Find("Canvas(Clone)/UI/GamePlayHUD/Pause").activeSelf);
+		Assert.True(Find(UI + "GamePlayHUD/ScoreText").activeSelf);
+		Assert.True(Find(UI + "GamePlayHUD/Pause").activeSelf);
 		Do("wait 0.5");
 		Assert.True(BallSwipeController.distanceTraveled > 5);
 	}

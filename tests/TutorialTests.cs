@@ -45,7 +45,7 @@ public class TutorialTests : Game
 		Do("wait 2");
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.Equal("True", PlayerPrefs.GetString("Tutorial"));
-		Assert.False(Find("Canvas(Clone)/UI/PlayPanel").activeSelf);
+		Assert.False(Find(UI + "PlayPanel").activeSelf);
 		Do("wait 3");
 		Assert.True(BallSwipeController.distanceTraveled > 5);
 	}
@@ -58,7 +58,7 @@ public class TutorialTests : Game
 		foreach (string s in Swipes) Do("swipe " + s, "wait 2.5");
 		Do("wait 3");
 		Assert.Equal(1, Application.loadedLevel);
-		Assert.True(Find("Canvas(Clone)/UI/PlayPanel").activeSelf);
+		Assert.True(Find(UI + "PlayPanel").activeSelf);
 		Do("wait 3");
 		Assert.Equal(0, BallSwipeController.distanceTraveled);
 	}
