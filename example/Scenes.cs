@@ -26,9 +26,11 @@ public static class Scenes
 
 	// ---------------------------------------------------------------- scene 0
 
-	/// <summary>LoadScene fades its black overlay to clear, then loads scene 1, stretching the bar.</summary>
+	/// <summary>LoadScene fades its black overlay to clear, then loads scene 1, stretching the bar.
+	/// DataManager loads the saved progress here, before scene 1 starts, and stays across loads.</summary>
 	public static void BuildSplash()
 	{
+		Obj("DataManager", null, typeof(DataManager));
 		GameObject splash = Obj("Splash", null, typeof(LoadScene));
 		LoadScene load = splash.GetComponent<LoadScene>();
 		load.image = Obj("Overlay", splash, typeof(Image));

@@ -20,10 +20,11 @@ public class StartTests : Game
 	}
 
 	[Fact]
-	public void TheGameOpensOnTheMenuWithTheSavedCoinsAndGems()
+	public void TheGameOpensOnTheMenuWithTheSavedCoinsGemsWorldAndBall()
 	{
-		new Preferences().SetUserEarnedCoins("250", "SALT_PLACEHOLDER");
-		new Preferences().SetUserEarnedGems("40", "SALT_PLACEHOLDER");
+		var saved = new Preferences { WorldSelected = 3, BallSelected = 2 };
+		saved.SetUserEarnedCoins("250", "SALT_PLACEHOLDER");
+		saved.SetUserEarnedGems("40", "SALT_PLACEHOLDER");
 		PlayerPrefs.Save();
 
 		Start("seed 1", "wait 3");
@@ -33,6 +34,9 @@ public class StartTests : Game
 		Assert.Equal("250", TextOf(UI + "GamePlayHUD/CoinsText"));
 		Assert.Equal("40", TextOf(UI + "GamePlayHUD/GemsText"));
 		Assert.False(Find(UI + "GamePlayHUD/ScoreText").activeSelf);
+		WorldEditor world = Find("Main Camera").GetComponent<WorldEditor>();
+		Assert.Equal(world.cameraColor[3], world.GetComponent<Camera>().backgroundColor);
+		Assert.Equal(world.ballColor[2], world.ballMaterial.color);
 		Do("wait 2");
 		Assert.Equal(0, BallSwipeController.distanceTraveled);
 	}
