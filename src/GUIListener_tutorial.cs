@@ -107,9 +107,9 @@ public class GUIListener_tutorial : MonoBehaviour
 	{
 		hudGemsText.GetComponent<Text> ().text = BallSwipeController.gemsCollected.ToString ();
 		hudCoinsText.GetComponent<Text> ().text = BallSwipeController.coinsCollected.ToString ();
-		hudScoreText.GetComponent<Text> ().text =  ((int)BallSwipeController.distanceTraveled).ToString ();
+		hudScoreText.GetComponent<Text> ().text =  ((int)BallSwipeController_tutorial.distanceTraveled).ToString ();
 		// Escape pauses only once the ball has moved, so the start menu is not paused.
-		if (Input.GetKeyDown (KeyCode.Escape) && BallSwipeController.distanceTraveled > 0) {
+		if (Input.GetKeyDown (KeyCode.Escape) && BallSwipeController_tutorial.distanceTraveled > 0) {
 			ShowPauseMenu ();
 		}
 	}
@@ -153,7 +153,9 @@ public class GUIListener_tutorial : MonoBehaviour
 	public void HomeButtonListener ()
 	{
 		// LoadLevel finishes at end of frame, so the panel and HUD calls below still act on the
-		// current scene.
+		// current scene. Time runs again and the tutorial starts over next time.
+		Time.timeScale = 1;
+		BallSwipeController_tutorial.distanceTraveled = 0;
 		Application.LoadLevel (0);
 		EnablePlayPanel ();
 		
@@ -351,14 +353,13 @@ public class GUIListener_tutorial : MonoBehaviour
 	public void PauseBtnListener ()
 	{
 		Debug.Log ("pause clicked");
-		// Running only stops time without setting Paused, so the Paused case is reached only after
-		// ShowPauseMenu.
 		switch (meGameMode) {
 		case GameMode.Running:
-			Time.timeScale = 0;
+			ShowPauseMenu ();
 			break;
 		case GameMode.Paused:
 			Time.timeScale = 1;
+			meGameMode = GameMode.Running;
 			ClosePauseMenu ();
 			break;
 		}

@@ -64,6 +64,36 @@ public class TutorialTests : Game
 	}
 
 	[Fact]
+	public void TheHudFollowsTheBallPausesResumesAndGoesHome()
+	{
+		OpenTutorial("wait 2");
+		Assert.True(BallSwipeController_tutorial.distanceTraveled > 5);
+		Assert.Equal(((int)BallSwipeController_tutorial.distanceTraveled).ToString(), TextOf("Canvas/HeadsUpDisplay/ScoreText"));
+
+		Do("key escape");
+		float z = Ball().z;
+		Do("wait 1");
+		Assert.True(Find("Canvas/PausePanel").activeSelf);
+		Assert.Equal(z, Ball().z);
+		Press("PauseBtnListener");
+		Assert.False(Find("Canvas/PausePanel").activeSelf);
+		Do("wait 3");
+		Assert.InRange(Ball().z, 24, 25);
+		Press("PauseBtnListener");
+		Assert.True(Find("Canvas/PausePanel").activeSelf);
+		Assert.Equal(0, Time.timeScale);
+
+		Press("HomeButtonListener");
+		Do("wait 3");
+		Assert.Equal(1, Application.loadedLevel);
+		Assert.True(Find(UI + "PlayPanel").activeSelf);
+		Do("press GUIListener.TutorialButtonListener", "wait 1");
+		Press("PlayButtonListener");
+		Do("wait 2");
+		Assert.InRange(Ball().z, 20, 25);
+	}
+
+	[Fact]
 	public void TheTutorialMenuSwitchesSoundVibrationAndLanguage()
 	{
 		GUIListener_tutorial.startNewGame = false;
