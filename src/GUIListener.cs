@@ -1583,9 +1583,9 @@ public class GUIListener :MonoBehaviour {
         // 10, the second 20 and the third 30. The count is never reset in this class, so the price
         // carries over between runs until the component is recreated.
         miSaveMeCount += 10;
-        // With the 10-gem step, the count always exceeds 1 here, so the free-continue button is
-        // hidden.
-        if (miSaveMeCount > 1)
+        // With the 10-gem step, only the first continue panel of a run (count 10) offers the free
+        // continue.
+        if (miSaveMeCount > 10)
         {
             SaveMeFreeBtn.SetActive(false);
         }

@@ -106,15 +106,19 @@ public class EndScreenTests : Game
 	}
 
 	[Fact]
-	public void ContinueForFreeRunsTheBallAgain()
+	public void OnlyTheFirstContinueOfARunIsFreeAndTheVideoRunsTheBallAgain()
 	{
 		Menu(1);
-		BallSwipeController.gemsCollected = 10;
+		BallSwipeController.gemsCollected = 20;
 		Run(150);
-		Assert.True(Find(UI + "ETPanel").activeSelf);
+		Assert.True(Shown("ETPanel/SaveMeFreeBtn"));
 		float z = CameraTarget.mainBall.transform.position.z;
 		Do("press GUIListener.ContinueForFreeListener", "wait 4");
 		Assert.True(CameraTarget.mainBall.activeSelf);
 		Assert.True(CameraTarget.mainBall.transform.position.z > z + 10);
+
+		for (int i = 0; i < 900 && !Shown("ETPanel"); i++) Host.Step();
+		Assert.Equal("20", TextOf(UI + "ETPanel/GemReq"));
+		Assert.False(Shown("ETPanel/SaveMeFreeBtn"));
 	}
 }
