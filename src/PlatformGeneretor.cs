@@ -483,6 +483,9 @@ public class PlatformGeneretor : MonoBehaviour
     {
         redObstacle = false;
         Transform platform = redObstacleQueue.Dequeue();
+        // A platform the ball has left was handed to physics; it waits again, as a fresh one does.
+        platform.GetComponent<Rigidbody>().isKinematic = true;
+        platform.GetComponent<Rigidbody>().useGravity = false;
         platform.gameObject.SetActive(true);
         platform.localScale = scale;
         platform.localPosition = position;

@@ -137,6 +137,17 @@ public class RunTests : Game
 		To(26);
 		Do("wait 0.5");
 		Assert.True(red.position.y < -1.5f);
+
+		// The generator takes the fallen platform again and places it ahead: it waits for the ball.
+		for (int d = 30; d <= 600 && red.position.z < 100; d += 2)
+		{
+			BallSwipeController.distanceTraveled = d;
+			Host.Step();
+		}
+		float y = red.position.y;
+		Assert.True(red.gameObject.activeSelf && red.position.z > 100);
+		Do("wait 0.5");
+		Assert.Equal(y, red.position.y);
 	}
 
 	[Fact]
