@@ -48,16 +48,19 @@ public static class Program
 		}
 	}
 
-	/// <summary>Calls Component.Method on the active object that holds the component, as its button would.</summary>
+	/// <summary>Calls Component.Method on the active object that holds the component, as its button would;
+	/// the handler's exception is logged, as the engine does. CreditCoins is a paid purchase's, no button's.</summary>
 	public static void Press(string target, string arg)
 	{
+		if (target == "GUIListener.CreditCoins") { Console.WriteLine("press: " + target + " is not a button"); return; }
 		string[] p = target.Split('.');
 		Component c = Host.Objects().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Component>()).FirstOrDefault(x => x.GetType().Name == p[0]);
 		if (c == null) { Console.WriteLine("press: no active " + p[0]); return; }
 		MethodInfo m = c.GetType().GetMethod(p[1], BindingFlags.Public | BindingFlags.Instance);
 		if (m == null) { Console.WriteLine("press: no method " + target); return; }
 		object[] a = m.GetParameters().Select(x => Arg(x.ParameterType, arg)).ToArray();
-		m.Invoke(c, a);
+		try { m.Invoke(c, a); }
+		catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
 		Host.Step();
 	}
 

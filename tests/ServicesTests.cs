@@ -63,6 +63,8 @@ public class ServicesTests : Game
 		int gems = BallSwipeController.gemsCollected;
 		string log = Logged("press GUIListener.IAPListener 0", "wait 1");
 		Assert.Contains("purchase of com.welvedor.pack1 not made", log);
+		Assert.Contains("IndexOutOfRangeException", Logged("press GUIListener.IAPListener 4"));
+		Do("press GUIListener.CreditCoins gempack2");
 		Assert.Equal(gems, BallSwipeController.gemsCollected);
 	}
 
