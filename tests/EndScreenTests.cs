@@ -117,7 +117,7 @@ public class EndScreenTests : Game
 		Assert.True(CameraTarget.mainBall.activeSelf);
 		Assert.True(CameraTarget.mainBall.transform.position.z > z + 10);
 
-		for (int i = 0; i < 900 && !Shown("ETPanel"); i++) Host.Step();
+		Until(() => Shown("ETPanel"));
 		Assert.Equal("20", TextOf(UI + "ETPanel/GemReq"));
 		Assert.False(Shown("ETPanel/SaveMeFreeBtn"));
 	}

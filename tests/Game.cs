@@ -39,6 +39,9 @@ public abstract class Game : IDisposable
 
 	protected static void Do(params string[] commands) { foreach (string c in commands) Program.Execute(c); }
 
+	/// <summary>Runs frames until done, for at most 15 s of game time.</summary>
+	protected static void Until(Func<bool> done) { for (int i = 0; i < 900 && !done(); i++) Host.Step(); }
+
 	protected static GameObject Find(string path)
 	{
 		string[] p = path.Split('/');

@@ -20,7 +20,15 @@ public class RunTests : Game
 		Do("press GUIListener.PlayButtonListener", "wait 2.5");
 	}
 
-	static void Until(Func<bool> done) { for (int i = 0; i < 900 && !done(); i++) Host.Step(); }
+	/// <summary>Sets the run's distance 2 further each frame, from the start up to 600 or until done.</summary>
+	static void Travel(int from, Func<bool> done)
+	{
+		for (int d = from; d <= 600 && !done(); d += 2)
+		{
+			BallSwipeController.distanceTraveled = d;
+			Host.Step();
+		}
+	}
 
 	static void To(float z) { Until(() => !Ball.activeSelf || BallSwipeController.distanceTraveled >= z); }
 
@@ -99,11 +107,7 @@ public class RunTests : Game
 	public void TheLevelIsRecycledAheadWithObstaclesCoinsAndGems()
 	{
 		Start("seed 1", "wait 3");
-		for (int d = 0; d <= 600; d += 2)
-		{
-			BallSwipeController.distanceTraveled = d;
-			Host.Step();
-		}
+		Travel(0, () => false);
 		var level = Host.Objects().Where(g => g.activeSelf && g.GetComponent<Collider>() != null && g.transform.parent == null).ToList();
 		foreach (float lane in new[] { -4f, 0, 4 })
 		{
@@ -139,11 +143,7 @@ public class RunTests : Game
 		Assert.True(red.position.y < -1.5f);
 
 		// The generator takes the fallen platform again and places it ahead: it waits for the ball.
-		for (int d = 30; d <= 600 && red.position.z < 100; d += 2)
-		{
-			BallSwipeController.distanceTraveled = d;
-			Host.Step();
-		}
+		Travel(30, () => red.position.z >= 100);
 		float y = red.position.y;
 		Assert.True(red.gameObject.activeSelf && red.position.z > 100);
 		Do("wait 0.5");
