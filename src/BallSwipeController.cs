@@ -376,10 +376,9 @@ public class BallSwipeController : MonoBehaviour {
                         fingerStartTime = Time.time;
                         fingerStartPos = touch.position;
                         // Remembers ground contact at touch start so a swipe still counts if
-                        // contact flickers off before the move phase.
-                        if (onPlatform) {
-                            swipeOnPlatform = onPlatform;
-                        }
+                        // contact flickers off before the move phase; a touch begun in the air
+                        // borrows nothing from an earlier tap.
+                        swipeOnPlatform = onPlatform;
                         break;
 
                     case TouchPhase.Canceled:

@@ -74,6 +74,7 @@ public class EndlessBG_tutorial : MonoBehaviour {
 		Transform recyledObject = objectQueue.Dequeue ();
 
 		recyledObject.localPosition = position;
+		recyledObject.localScale = scale;
 
 		//assign next position value for the next object to recyle to, bascially setting a start position.
 		nextPosition.z += prefabScale;

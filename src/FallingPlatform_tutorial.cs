@@ -34,13 +34,13 @@ public class FallingPlatform_Tutorial : MonoBehaviour
 		
 		// fall is never cleared, so this loop runs once per frame until the object is deactivated.
 		while (fall) {
-			// shake_intensity stays at 0.1, so only this branch runs and the drop branches below
-			// are not reached.
+			// The shake fades from 0.1 by 0.002 a frame, as the camera's does, then the platform drops.
 			if (shake_intensity > 0) {
 				transform.rotation = new Quaternion(originRotation.x,
 													originRotation.y+Random.Range(-shake_intensity,shake_intensity)*.2f,
 													originRotation.z,
 													originRotation.w+Random.Range(-shake_intensity,shake_intensity)*.2f);
+				shake_intensity -= 0.002f;
 			}
 			else if (fall) {
 				if(transform.position.y>-15)

@@ -42,6 +42,9 @@ public class GUIListener :MonoBehaviour {
     public static bool mbSaveMeUsed = false;
     private bool mbPauseAllow = true;
     private int miSaveMeCount=0;
+    // Gems a running GameHudCoinsTextCounter has still to add; OnDisable credits them if a scene
+    // load stops the counter first.
+    private int miGemsToCount = 0;
     public static int miNoOfTimesRateUsShowed=0;
 
     private static int[] miWorldCost = new int[] { 0, 0, 500, 1000, 2500, 5000, 10000, 15000 };
@@ -200,6 +203,8 @@ public class GUIListener :MonoBehaviour {
     void OnDisable()
     {
         
+        BallSwipeController.gemsCollected += miGemsToCount;
+        miGemsToCount = 0;
         CiclularProgress.mobjActionTimeout -= OnProgressbarDone;
         int i = mobjPreferences.TodaysBest;
         // On disable, the larger of the saved value and the in-memory value is kept, so the stored
@@ -367,10 +372,12 @@ public class GUIListener :MonoBehaviour {
 
     public IEnumerator GameHudCoinsTextCounter(int fromCoins, int toCoin ,float invokeTime)
     {
+        miGemsToCount += toCoin - fromCoins;
         yield return new WaitForSeconds(invokeTime);
         while (fromCoins < toCoin)
         {
             BallSwipeController.gemsCollected++;
+            miGemsToCount--;
             fromCoins++;
             yield return new WaitForEndOfFrame();
         }
@@ -983,7 +990,9 @@ public class GUIListener :MonoBehaviour {
         GetComponent<Animation>().PlayQueued("EndPanelActivate");
         CameraTarget.blur.enabled = true;
        
-        ShowHighScore();
+        // The run's result is judged and reported once, not again on a return from the shop.
+        if (!mbIsEndGamePanelActivated)
+            ShowHighScore();
         CloseGameHud();
         CloseHud();
      
@@ -1184,8 +1193,9 @@ public class GUIListener :MonoBehaviour {
         bool isAchieved = false;
         // This comparison also overwrites the lifetime best, so by the time the two board checks
         // below run, the lifetime value already equals this run's distance. The board checks
-        // compare against their own fields, so they are not affected.
-        if (BallSwipeController.distanceTraveled > miLifetimeHighScore)
+        // compare against their own fields, so they are not affected. The whole distance is
+        // compared, as it is stored.
+        if ((int)BallSwipeController.distanceTraveled > miLifetimeHighScore)
         {
 
             isAchieved = true;
@@ -1932,17 +1942,15 @@ public class GUIListener :MonoBehaviour {
     }
     int GetBoosterCount()
     {        
-        // Slot 5 is read here as a digit, so it must hold a character from '0' to '9', or parsing
-        // throws.
-        return int.Parse(mstrAchievementsUnlocked[5].ToString());
+        // Slot 8, the one after the achievement flags, holds the count as a character counted
+        // from '0', so counts of 10 or more go on past '9'.
+        return mstrAchievementsUnlocked[8] - '0';
     }
    internal static void BoosterIncrese()
     {
-        int iCount= int.Parse(mstrAchievementsUnlocked[5].ToString())+1;
-        // Only the first digit of the new count is stored, so counts of 10 or more keep just their
-        // leading digit.
-        char strToak = iCount.ToString().ToCharArray()[0]; ;
-       mstrAchievementsUnlocked= ChangeCharOfString(strToak, 5);
+        int iCount= mstrAchievementsUnlocked[8] - '0' + 1;
+        char strToak = (char)('0' + iCount);
+       mstrAchievementsUnlocked= ChangeCharOfString(strToak, 8);
     }
     void CheckIfUpgradedOneWorld()
     {

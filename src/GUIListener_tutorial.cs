@@ -374,6 +374,7 @@ public class GUIListener_tutorial : MonoBehaviour
 
 	public void HomeButtonListner ()
 	{
+		mbIsEndGamePanelActivated = false;
 		DisablEndgameScreen ();
 		EnablePlayPanel ();
 	}
@@ -513,10 +514,10 @@ public class GUIListener_tutorial : MonoBehaviour
 
 	private bool IsHighScoreAchieved ()
 	{
-		// Compares raw distance with the stored whole number, so 812.3 against 812 counts as a new
+		// Compares the whole distance with the stored whole number, so 812.3 against 812 is no new
 		// high score.
 		int previousHighScore = int.Parse (mobjPreferences.GetHighScore (mstrSalt));
-		return (BallSwipeController.distanceTraveled > previousHighScore) ? true : false;
+		return ((int)BallSwipeController.distanceTraveled > previousHighScore) ? true : false;
 
 	}
 

@@ -164,9 +164,10 @@ public class GameServicesManager : MonoBehaviour
 
         if (www.error == null)
         {
+            Texture2D texture = www.texture;
             Sprite image = Sprite.Create(
-     www.texture,
-     new Rect(0, 0, www.texture.width, www.texture.height),  // rect
+     texture,
+     new Rect(0, 0, texture.width, texture.height),  // rect
      new Vector2(0.5f, 0.5f)                              // pivot
  );
 

@@ -89,8 +89,8 @@ public class LoadScene : MonoBehaviour {
 				texture.enabled = true;
 				FadeToBlack ();
 				// Same threshold idea: at 0.95 alpha the screen counts as black and loading
-				// begins, which repeats on every call that stays above it.
-				if (texture.color.a >= 0.95f) {
+				// begins, once, however many calls stay above it.
+				if (texture.color.a >= 0.95f && async == null) {
 						LoadLevels ();
 				}
 

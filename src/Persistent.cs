@@ -34,7 +34,7 @@ public class Persistent<T> : MonoBehaviour where T : Component {
 		
 		if (instance == null) {
 			instance = this as T;
-		} else {
+		} else if (instance != this) {
 			Destroy(gameObject);
 		}
 	}

@@ -56,9 +56,7 @@ public class SoundMgr : MonoBehaviour {
 
 	public void StopBackgroundSound()
 	{
-		// Stopping is skipped when sound is off, so a clip started earlier keeps playing if sound
-		// is turned off afterwards.
-		if(mbIsSoundOn)
-			gameObject.GetComponent<AudioSource>().Stop();
+		// Stops whether or not sound is on, so a clip started before sound was turned off ends too.
+		gameObject.GetComponent<AudioSource>().Stop();
 	}
 }

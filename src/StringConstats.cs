@@ -214,7 +214,7 @@ public class StringConstats  {
 				break;
 
 			case 1: //Dutch
-				_strSoundOff = "GELUID AAN";
+				_strSoundOff = "GELUID UIT";
 				break;
 
 			case 2: //French
@@ -522,7 +522,7 @@ public class StringConstats  {
 	{
 		get
 		{
-			// Indexes outside 0 to 10 return the default "Select", not this initial value.
+			// Indexes outside 0 to 10 return the English default, not this initial value.
 			string _strTodaysHighScore = "Selected";
 			switch(LanguagePrefs.gs_iLanguageType)
 			{
@@ -570,7 +570,7 @@ public class StringConstats  {
 				_strTodaysHighScore = "Y GORAU HEDDIW";
 				break;
 			default : //English
-				_strTodaysHighScore = "Select";
+				_strTodaysHighScore = "TODAY'S BEST";
 				break;
 			}
 
@@ -630,7 +630,7 @@ public class StringConstats  {
 				_strDigout = "SGÔR ORAU NEWYDD";
 				break;
 			default :
-				_strDigout = "Select";
+				_strDigout = "NEW BEST";
 				break;
 			}
 			
@@ -713,7 +713,7 @@ public class StringConstats  {
 				break;
 
 			case 1: //Dutch
-				_strCoinsNotEnough = "COINS CREDITED";
+				_strCoinsNotEnough = "NIET GENOEG MUNTEN";
 				break;
 
 			case 2: //French
@@ -935,7 +935,7 @@ public class StringConstats  {
 				break;
 
 			default : //English
-				_strFreeGift = "EARNED";
+				_strFreeGift = "FREE GIFT";
 				break;
 			}
 			

@@ -55,10 +55,10 @@ public class VideoHelper : MonoBehaviour
 			
 			StartCoroutine(objGuiListner.GameHudCoinsTextCounter(iInitialcoin, iFinalcoin, 2f));
 			objGuiListner.ShowRewardInteraction(miVideoAdReward);
+			Persistent<Analytics>.Instance.VideoRewardAwarded (miVideoAdReward, "coin");
 		}
 		// Both flags are cleared on every completion so the next ad starts from the coin path.
 		GUIListener.saveMeCalled = false;
 		mbIsSaveMe = false;
-		Persistent<Analytics>.Instance.VideoRewardAwarded (miVideoAdReward, "coin");
 	}
 }

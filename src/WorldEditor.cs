@@ -35,7 +35,7 @@ public class WorldEditor : MonoBehaviour {
 
     public void ChangeWorld()
     {
-        ballMaterial.color = ballColor[GUIListener.miWorldSelected];
+        ballMaterial.color = ballColor[GUIListener.miBallSelected];
         RenderSettings.fogColor = fogColor[GUIListener.miWorldSelected];
         GetComponent<Camera>().backgroundColor = cameraColor[GUIListener.miWorldSelected];
         // Shared materials are edited, so every renderer using them changes at once.

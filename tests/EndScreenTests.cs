@@ -78,6 +78,14 @@ public class EndScreenTests : Game
 		Assert.Equal(gems + 100, BallSwipeController.gemsCollected);
 		Assert.True(Shown("EndPanel/GiftTimer"));
 		Assert.Equal("5:56", TextOf(End + "GiftTimer/TimerText"));
+
+		// A replay before the gems are counted up loses none of them.
+		Persistent<DataManager>.Instance.lastFreeGiftInterval = -360;
+		Do("press GUIListener.RePlayButtonListener");
+		Until(() => Shown("EndPanel/GiftOffer"));
+		gems = BallSwipeController.gemsCollected;
+		Do("press GUIListener.GiftBtnListener", "press GUIListener.RePlayButtonListener", "wait 1");
+		Assert.Equal(gems + 100, BallSwipeController.gemsCollected);
 	}
 
 	[Fact]

@@ -113,6 +113,9 @@ public class MenuTests : Game
 		Assert.Equal("JOUER", TextOf(UI + "PlayPanel/PlayBtn/PlayText"));
 		Do("press GUIListener.LanguageListener", "press GUIListener.LanguageBtnListener 10");
 		Assert.Equal("IAITH", TextOf(UI + "Language/LanguageHeading"));
+		Do("press GUIListener.LanguageBtnListener 1", "press GUIListener.LanguageBackListener", "press GUIListener.SettingButtonListener",
+			"press GUIListener.SoundBtnListener SoundText");
+		Assert.Equal("GELUID UIT", TextOf(UI + "SettingPanel/SoundBtn/SoundText"));
 	}
 
 	[Fact]
@@ -139,6 +142,7 @@ public class MenuTests : Game
 		Assert.Equal("1001000000000000", GUIListener.mstrWorldUnlockStatus);
 		Assert.Equal(world.cameraColor[3], Find("Main Camera").GetComponent<Camera>().backgroundColor);
 		Assert.Equal(world.fogColor[3], RenderSettings.fogColor);
+		Assert.Equal(world.ballColor[2], world.ballMaterial.color);
 	}
 
 	[Fact]

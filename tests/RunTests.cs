@@ -64,6 +64,11 @@ public class RunTests : Game
 		Do("wait 0.5");
 		Assert.InRange(At.y, 0.45f, 0.55f);
 		Assert.InRange(At.z, 8, 12);
+		// A tap on the ground lends nothing to a swipe begun over the gap: the ball does not jump.
+		Host.Touch(Vector2.zero, TouchPhase.Began);
+		Host.Touch(Vector2.zero, TouchPhase.Ended);
+		Until(() => At.y < 0.49f);
+		Do("swipe up");
 		To(40);
 		Assert.False(Ball.activeSelf);
 		Assert.InRange(At.z, 30, 37);

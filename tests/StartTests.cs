@@ -73,9 +73,26 @@ public class StartTests : Game
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.Equal(3, GameController.bg);
 
-		Press<GameController>("Home");
 		Press<SceneLoader>("LoadLevel 0");
+		Assert.Equal(0, Application.loadedLevel);
+		// The splash's fade to black, asked for on each frame, starts one load.
+		for (int i = 0; i < 5; i++) Do("press LoadScene.EndScene");
 		Assert.Equal(1, Application.loadedLevel);
+	}
+
+	[Fact]
+	public void AnInstanceAskedForBeforeItWakesIsKept()
+	{
+		Analytics asked = null;
+		Host.RegisterScene(3, "Early", () =>
+		{
+			new GameObject("Analytics").AddComponent<Analytics>();
+			asked = Persistent<Analytics>.Instance;
+		});
+		Host.LoadScene(3);
+		Host.Step();
+		Assert.True(asked != null);
+		Assert.Same(asked, Persistent<Analytics>.Instance);
 	}
 
 	[Fact]

@@ -177,5 +177,13 @@ public class TutorialTests : Game
 		Press("ShopBackBtnListener");
 		Assert.Equal("40", TextOf("Canvas/EndPanel/Score"));
 		Assert.False(Find("Canvas/EndPanel/NewBest").activeSelf);
+
+		// Home from the end screen: the shop then goes back to the menu.
+		Press("HomeButtonListner");
+		Press("ShopButtonListener");
+		Press("ShopBackBtnListener");
+		Do("wait 1");
+		Assert.False(Find("Canvas/EndPanel").activeSelf);
+		Assert.True(Find("Canvas/PlayPanel").activeSelf);
 	}
 }
