@@ -96,10 +96,10 @@ public class BallSwipeController_tutorial : MonoBehaviour {
 		moveforward = new Vector3 (0, 0, 15f);
         
         //save references to avoid performance hogging repetitive use of the object.GetComponent<type>() method
-		ballCollisionffectPrefab = (Transform)Instantiate(ballCollisionEffect);
-		gemEffectPrefab = (Transform)Instantiate(gemCollisionEffect);
-		coinEffectPrefab = (Transform)Instantiate(coinCollisionEffect);
-		ballShadowPrefab = (Transform)Instantiate(ballShadow);
+		ballCollisionffectPrefab = Instantiate(ballCollisionEffect);
+		gemEffectPrefab = Instantiate(gemCollisionEffect);
+		coinEffectPrefab = Instantiate(coinCollisionEffect);
+		ballShadowPrefab = Instantiate(ballShadow);
 
         //if start new game is false, then dont allow gravity(getcomponent rigidbody) and hold the ball until user selects play button
 		if(!GUIListener_tutorial.startNewGame)
@@ -238,7 +238,7 @@ public class BallSwipeController_tutorial : MonoBehaviour {
 		if (transform.position.y < gameOverHeightTolerance && !jumping && !onPlatform) {
 			GetComponent<Rigidbody> ().isKinematic = true;
 			GameObject newBall;
-			newBall = (GameObject)Instantiate (staticBall);
+			newBall = Instantiate (staticBall);
 			ballShadowPrefab.gameObject.SetActive (false);
 			newBall.GetComponent<Transform> ().position = transform.position;
 
@@ -370,13 +370,13 @@ public class BallSwipeController_tutorial : MonoBehaviour {
 	bool IsTutorialCompleted ()
 	{
 		// 145+32+28 = 205.
-		return distanceTraveled >= 145+32+28 ? true : false;
+		return distanceTraveled >= 145+32+28;
 	}
 
 	bool IsTutorialFreeToGo ()
 	{
 		// Free zone from 160 to 204. The ball moves whatever the step, and swipes are accepted.
-		return distanceTraveled >= 145+15  && distanceTraveled <= 204 ? true : false;
+		return distanceTraveled >= 145+15  && distanceTraveled <= 204;
 	}
 
 

@@ -31,8 +31,8 @@ public class CameraTarget_tutorial : MonoBehaviour {
 		shake_decay = 0.002f;
 		// ReplayTuto needs a component named "Blur" on this object.
 		blur=(Behaviour)GetComponent("Blur");
-		ball = (Transform)Instantiate (ballPrefab);
-		Transform beam = (Transform)Instantiate (shrinkingPlatform);
+		ball = Instantiate (ballPrefab);
+		Instantiate (shrinkingPlatform);
 		target = ball.gameObject;
 		mainBall = ball.gameObject;
 

@@ -30,7 +30,7 @@ public class EndlessBG_tutorial : MonoBehaviour {
 		for (int i = 0; i < numberOfObjects; i++) {
 			// The pool is fixed at numberOfObjects. Objects are only moved after this, never
 			// created. At least one is needed, since Peek throws on an empty queue.
-			objectQueue.Enqueue( (Transform)Instantiate(prefab));
+			objectQueue.Enqueue(Instantiate(prefab));
 		}
 		nextPosition = startPosition;
 		// Lays the pool out back to back. With 5 objects and prefabScale 10 from z 0, the centres

@@ -155,7 +155,7 @@ public class GUIListener :MonoBehaviour {
         }
         meGameMode = GameMode.Running;
         meConfirmType = eConfirmType.Default;
-        LanguagePrefs.gs_iLanguageType = (int)new LanguagePrefs().gs_ipLanguageType;
+        LanguagePrefs.gs_iLanguageType = new LanguagePrefs().gs_ipLanguageType;
         SetGameHudText(miLifetimeHighScore.ToString(), BallSwipeController.coinsCollected.ToString(), BallSwipeController.gemsCollected.ToString());
         mobjCameraMain = Camera.main.gameObject;
 

@@ -81,14 +81,14 @@ public class GUIListener_tutorial : MonoBehaviour
 	void Start ()
 	{
 		// Get all the Panels
-		ETPanel = (GameObject)gameObject.transform.FindChild ("ETPanel").gameObject;
-		StorePanel = (GameObject)gameObject.transform.FindChild ("StorePanel").gameObject;
-		EndPanel = (GameObject)gameObject.transform.FindChild ("EndPanel").gameObject;
-		PlayPanel = (GameObject)gameObject.transform.FindChild ("PlayPanel").gameObject;
-		PausePanel = (GameObject)gameObject.transform.FindChild ("PausePanel").gameObject;
-		SettingPanel = (GameObject)gameObject.transform.FindChild ("SettingPanel").gameObject;
-		Hud = (GameObject)gameObject.transform.FindChild ("HeadsUpDisplay").gameObject;
-		LanguagePanel = (GameObject)gameObject.transform.FindChild ("Language").gameObject;
+		ETPanel = gameObject.transform.FindChild ("ETPanel").gameObject;
+		StorePanel = gameObject.transform.FindChild ("StorePanel").gameObject;
+		EndPanel = gameObject.transform.FindChild ("EndPanel").gameObject;
+		PlayPanel = gameObject.transform.FindChild ("PlayPanel").gameObject;
+		PausePanel = gameObject.transform.FindChild ("PausePanel").gameObject;
+		SettingPanel = gameObject.transform.FindChild ("SettingPanel").gameObject;
+		Hud = gameObject.transform.FindChild ("HeadsUpDisplay").gameObject;
+		LanguagePanel = gameObject.transform.FindChild ("Language").gameObject;
 		
 		// Returning home clears startNewGame, so the play panel is shown straight away on reload.
 		if (!startNewGame) {
@@ -517,7 +517,7 @@ public class GUIListener_tutorial : MonoBehaviour
 		// Compares the whole distance with the stored whole number, so 812.3 against 812 is no new
 		// high score.
 		int previousHighScore = int.Parse (mobjPreferences.GetHighScore (mstrSalt));
-		return ((int)BallSwipeController.distanceTraveled > previousHighScore) ? true : false;
+		return (int)BallSwipeController.distanceTraveled > previousHighScore;
 
 	}
 

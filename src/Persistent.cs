@@ -14,7 +14,7 @@ public class Persistent<T> : MonoBehaviour where T : Component {
 			if(instance == null)
 			{
 				// Search for instance in current Scene.
-				instance = GameObject.FindObjectOfType<T>() as T;
+				instance = GameObject.FindObjectOfType<T>();
 				
 				// If no instance of type T exists in the current scene. Create a new Gameobject with type T attached.
 				if (instance == null)
