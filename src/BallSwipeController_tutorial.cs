@@ -237,8 +237,7 @@ public class BallSwipeController_tutorial : MonoBehaviour {
 		//if ball goes off screen height
 		if (transform.position.y < gameOverHeightTolerance && !jumping && !onPlatform) {
 			GetComponent<Rigidbody> ().isKinematic = true;
-			GameObject newBall;
-			newBall = Instantiate (staticBall);
+			GameObject newBall = Instantiate (staticBall);
 			ballShadowPrefab.gameObject.SetActive (false);
 			newBall.GetComponent<Transform> ().position = transform.position;
 

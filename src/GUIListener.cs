@@ -1302,13 +1302,11 @@ public class GUIListener :MonoBehaviour {
     void EnableUserWorld(int _iWorld)
     {
         CameraTarget.blur.enabled = true;
-        string strWoldUnLockStatus = mstrWorldUnlockStatus;
-        System.Text.StringBuilder builder = new System.Text.StringBuilder(strWoldUnLockStatus);
+        System.Text.StringBuilder builder = new System.Text.StringBuilder(mstrWorldUnlockStatus);
         // StringBuilder is used because strings are immutable. Only the slot for this world is set
         // to '1'; the others are kept.
         builder[_iWorld] = '1';
-        strWoldUnLockStatus = builder.ToString();
-        mstrWorldUnlockStatus = strWoldUnLockStatus;
+        mstrWorldUnlockStatus = builder.ToString();
         miWorldSelected = _iWorld;
 		// Both selection fields are set because other classes may read either the selected index
 		// or the change flag.
@@ -1320,11 +1318,9 @@ public class GUIListener :MonoBehaviour {
     void EnableUserBall(int _iBall)
     {
         CameraTarget.blur.enabled = true;
-        string strBallUnLockStatus = mstrBallUnlockStatus;
-        System.Text.StringBuilder builder = new System.Text.StringBuilder(strBallUnLockStatus);
+        System.Text.StringBuilder builder = new System.Text.StringBuilder(mstrBallUnlockStatus);
         builder[_iBall] = '1';
-        strBallUnLockStatus = builder.ToString();
-        mstrBallUnlockStatus = strBallUnLockStatus;
+        mstrBallUnlockStatus = builder.ToString();
         miBallSelected = _iBall;   
         SetBallAsSelected();
         GemsTab_btn.transform.FindChild("ImgScalar").GetComponent<ScaleObject>().ShowSelectedUi();
@@ -1385,8 +1381,6 @@ public class GUIListener :MonoBehaviour {
         {
             BallSwipeController.gemsCollected = iTempGems;
             doesHaveCash = true;
-            // The second assignment writes the same value again and has no further effect.
-            BallSwipeController.gemsCollected = iTempGems;
             SetGameHudText(BallSwipeController.distanceTraveled.ToString(), BallSwipeController.coinsCollected.ToString(), BallSwipeController.gemsCollected.ToString());
         }
         else
@@ -1518,17 +1512,11 @@ public class GUIListener :MonoBehaviour {
 
     bool IsRateUsAvailable()
     {
-        bool IsAvailable = false;
-
-
-
         // Rate-us is offered only if it has not been used yet and has been shown at most 3 times
         // (count 0, 1 or 2). It also needs either a run over 1000 or exactly the 10th play.
         // Because the play count is compared with ==, the 11th play onward no longer qualifies
         // through the count.
-        IsAvailable = !mbRateUsUsed && (miNoOfTimesRateUsShowed <= 2) && (DoAchievedRateUsScore() || miNoOfTimesPlayed == 10);
-
-        return IsAvailable;
+        return !mbRateUsUsed && (miNoOfTimesRateUsShowed <= 2) && (DoAchievedRateUsScore() || miNoOfTimesPlayed == 10);
     }
     bool DoAchievedRateUsScore()
     {
@@ -1967,11 +1955,9 @@ public class GUIListener :MonoBehaviour {
 
     private static string ChangeCharOfString(char _CharTOSet, int iIndex)
     {
-        string strAchievement = mstrAchievementsUnlocked;
-      System.Text.StringBuilder builder = new System.Text.StringBuilder(strAchievement);
+      System.Text.StringBuilder builder = new System.Text.StringBuilder(mstrAchievementsUnlocked);
         builder[iIndex] = _CharTOSet;
-        strAchievement = builder.ToString();
-        return strAchievement;
+        return builder.ToString();
     }
     void CheckIfTravelledAchieveDistance()
     {

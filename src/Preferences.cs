@@ -39,16 +39,10 @@ public class Preferences
         {
             // An unset key reads as false, so the tutorial counts as not yet used until the setter
             // stores "True".
-            bool bValue = false;
-
             string strTutorialUsed = GetPreferenceValue(mstrTutorialUsed);
             if (strTutorialUsed == string.Empty)
             {
-                bValue = false;
-                // This assignment is local only and stores nothing; the key stays unset until the
-                // setter runs.
-                strTutorialUsed = Convert.ToString(true);
-                return bValue;
+                return false;
             }
             return Convert.ToBoolean(strTutorialUsed);
         }
@@ -63,16 +57,12 @@ public class Preferences
         get
         {
             // Same rule as TutorialUsed, but under the SaveMeUsed key: unset reads as false.
-            bool bValue = false;
-
-            string strTutorialUsed = GetPreferenceValue(mstrSaveMeUsed);
-            if (strTutorialUsed == string.Empty)
+            string strSaveMeUsed = GetPreferenceValue(mstrSaveMeUsed);
+            if (strSaveMeUsed == string.Empty)
             {
-                bValue = false;
-                strTutorialUsed = Convert.ToString(true);
-                return bValue;
+                return false;
             }
-            return Convert.ToBoolean(strTutorialUsed);
+            return Convert.ToBoolean(strSaveMeUsed);
         }
         set
         {
@@ -86,14 +76,10 @@ public class Preferences
         get
         {
             // Vibration defaults to on when nothing has been stored yet.
-            bool bValue = true;
-
             string strVibration = GetPreferenceValue(mstrVibration);
             if (strVibration == string.Empty)
             {
-                bValue = true;
-                strVibration = Convert.ToString(true);
-                return bValue;
+                return true;
             }
             return Convert.ToBoolean(strVibration);
         }
@@ -244,13 +230,10 @@ public class Preferences
         get
         {
             // Sound defaults to on when the key is unset.
-            bool bValue = true;
             string strSound = GetPreferenceValue(mstrSound);
             if (strSound == string.Empty)
             {
-                bValue = true;
-                strSound = Convert.ToString(true);
-                return bValue;
+                return true;
             }
             return Convert.ToBoolean(strSound);
         }
@@ -371,20 +354,20 @@ public class Preferences
             SetWorldUnlockStatus("1000000000000000", _strSalt);
             return "1000000000000000";
         }
-        return GetDecryptedPrefValue(strWorldUnlocked, _strSalt); ;
+        return GetDecryptedPrefValue(strWorldUnlocked, _strSalt);
     }
 
     //This function gets User Unlocked Ball that he had owned so far
     public string GetUserUnlockedBall(string _strSalt)
     {
-        string strWorldUnlocked = GetPreferenceValue(mstrBall);
-        if (strWorldUnlocked == string.Empty)
+        string strBallUnlocked = GetPreferenceValue(mstrBall);
+        if (strBallUnlocked == string.Empty)
         {
             // Same 16-character default as worlds: only the first ball is unlocked.
             SetBallUnlockStatus("1000000000000000", _strSalt);
             return "1000000000000000";
         }
-        return GetDecryptedPrefValue(strWorldUnlocked, _strSalt);
+        return GetDecryptedPrefValue(strBallUnlocked, _strSalt);
     }
 
     //This function sets User Unlocked world that he had unlocked
@@ -414,8 +397,7 @@ public class Preferences
         if (sRateUsUsed == string.Empty)
         {
             // Unset reads as "False", the text Convert.ToString(false) produces.
-            sRateUsUsed = Convert.ToString(false);
-            return sRateUsUsed;
+            return Convert.ToString(false);
         }
         return sRateUsUsed;
     }
@@ -430,14 +412,12 @@ public class Preferences
     public string GetDecryptedPrefValue(string _strValueToDecrypt, string _strSalt)
     {
         // A new EnDec is created on every call; no state is kept between calls.
-        EnDec m_encryptDecrypt = new EnDec();
-        return m_encryptDecrypt.Decrypt(_strValueToDecrypt, _strSalt);
+        return new EnDec().Decrypt(_strValueToDecrypt, _strSalt);
     }
 
     private void SetEncryptedPreferenceValue(string _strPrefName, string _strPrefValue, string _strSalt)
     {
-        EnDec m_encryptDecrypt = new EnDec();
-        PlayerPrefs.SetString(_strPrefName, m_encryptDecrypt.Encrypt(_strPrefValue, _strSalt));
+        PlayerPrefs.SetString(_strPrefName, new EnDec().Encrypt(_strPrefValue, _strSalt));
     }
 
     public string GetPreferenceValue(string _strPrefName)
