@@ -281,44 +281,44 @@ public class BallSwipeController_tutorial : MonoBehaviour {
 	/// other step. Between 160 and 204 the ball always moves. This also refreshes the hint UI.
 	/// </summary>
 	bool IsBallAllowedToGo(){
-		bool mbReturn = true;
+		bool bIsAllowed = true;
 		if(IsTutorialFreeToGo()){
-			mbReturn = true;
+			bIsAllowed = true;
 		}
 		else	if(miTutoProgrss == 0 && distanceTraveled >= 25)
 		{
-			mbReturn = false;
+			bIsAllowed = false;
 		}
 		else  if(miTutoProgrss == 1 && distanceTraveled >= 53)
 		{
-			mbReturn = false;
+			bIsAllowed = false;
 		}
 
 		else  if(miTutoProgrss == 2 && distanceTraveled >= 71)
 		{
-			mbReturn = false;
+			bIsAllowed = false;
 		}
 		else  if(miTutoProgrss == 3 && distanceTraveled >= 88)
 		{
-			mbReturn = false;
+			bIsAllowed = false;
 		}
 		else  if(miTutoProgrss == 4 && distanceTraveled >= 110)
 		{
-			mbReturn = false;
+			bIsAllowed = false;
 		}
 		else  if(miTutoProgrss == 5 && distanceTraveled >= 125)
 		{
-			mbReturn = false;
+			bIsAllowed = false;
 		}
 		else  if(miTutoProgrss == 6 && distanceTraveled >= 148)
 		{
-			mbReturn = false;
+			bIsAllowed = false;
 		}
 		else  if(distanceTraveled >= 148 + 62)
 		{
-			mbReturn = false;
+			bIsAllowed = false;
 		}
-		if (mbReturn) {
+		if (bIsAllowed) {
 			if (IsTutorialFreeToGo ()) {
 				SetNormalTuto ();
 				ShowTutorialToUi (); 
@@ -334,7 +334,7 @@ public class BallSwipeController_tutorial : MonoBehaviour {
 		if (distanceTraveled >= 148 ) {
 			ShowTutorialToUi ();
 		}
-		return mbReturn;
+		return bIsAllowed;
 	}
 	void EndTuto(){
 		//tutorial to play normal map

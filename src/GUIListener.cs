@@ -936,7 +936,7 @@ public class GUIListener :MonoBehaviour {
         mobjSoundMgr.PlayDeadSound();
         int iCurrentGems = BallSwipeController.gemsCollected;
         // The gift adds 100 gems, one per frame after a 2 s delay, so the HUD count rises visibly.
-        int iCurrentGems_forServerAnime = iCurrentGems + 100;
+        int iFinalGems = iCurrentGems + 100;
        Offers_widgets[1].SetActive(false);
        Offers_widgets[5].SetActive(true);
         ShowRewardInteraction(100);
@@ -944,7 +944,7 @@ public class GUIListener :MonoBehaviour {
         Persistent<DataManager>.Instance.lastFreeGiftInterval = Time.realtimeSinceStartup;
         StartCoroutine(GiftCountDownTimer());
         mbIsOfferUsed = true;
-        StartCoroutine(GameHudCoinsTextCounter(iCurrentGems, iCurrentGems_forServerAnime, 2f));
+        StartCoroutine(GameHudCoinsTextCounter(iCurrentGems, iFinalGems, 2f));
     }
     public void ShowRewardSplash()
     {
@@ -1280,16 +1280,16 @@ public class GUIListener :MonoBehaviour {
         // it whether a purchase went through.
         return IsWorld1Bought;
     }
-	  bool BuyBall(int _iWorld)
+	  bool BuyBall(int _iBall)
     {
         bool IsBall1Bought = false;
-        if (_iWorld == 1)
+        if (_iBall == 1)
         {
              mobjCameraMain.GetComponent<GameCenter>().ShareAboutGame("ball");
         }
-        else if (ChargeUserGems(miBallCost[_iWorld]))
+        else if (ChargeUserGems(miBallCost[_iBall]))
         {
-            EnableUserBall(_iWorld);
+            EnableUserBall(_iBall);
         }
         else
         {
@@ -1937,8 +1937,8 @@ public class GUIListener :MonoBehaviour {
    internal static void BoosterIncrese()
     {
         int iCount= mstrAchievementsUnlocked[8] - '0' + 1;
-        char strToak = (char)('0' + iCount);
-       mstrAchievementsUnlocked= ChangeCharOfString(strToak, 8);
+        char chCount = (char)('0' + iCount);
+       mstrAchievementsUnlocked= ChangeCharOfString(chCount, 8);
     }
     void CheckIfUpgradedOneWorld()
     {

@@ -499,10 +499,10 @@ public class GUIListener_tutorial : MonoBehaviour
 
 		if (IsHighScoreAchieved ()) {
 			// Truncates distance to a whole number, so 812.7 is saved and shown as 812.
-			float iCurrentScore = (int)BallSwipeController.distanceTraveled;
-			HighScore_txt.GetComponent<Text> ().text = iCurrentScore.ToString ();
-			highScore = iCurrentScore;
-			mobjPreferences.SetHighScore (iCurrentScore.ToString (), mstrSalt);
+			float fCurrentScore = (int)BallSwipeController.distanceTraveled;
+			HighScore_txt.GetComponent<Text> ().text = fCurrentScore.ToString ();
+			highScore = fCurrentScore;
+			mobjPreferences.SetHighScore (fCurrentScore.ToString (), mstrSalt);
 			NewHighScore_txt.SetActive (true);
 		} else {
 			//now show high score sceens

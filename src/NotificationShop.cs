@@ -40,7 +40,7 @@ public class NotificationShop : MonoBehaviour {
 		
 		miNoOfNotificationsToDispplay =0;
 		
-		bool blnProductionRequired = false;
+		bool blnNotificationRequired = false;
 		
 		int index=0;
 		// Counts every affordable world still marked '0' as locked.
@@ -55,7 +55,7 @@ public class NotificationShop : MonoBehaviour {
 				
 				
 				
-				blnProductionRequired = true;
+				blnNotificationRequired = true;
 				miNoOfNotificationsToDispplay++;
 				
 				
@@ -79,7 +79,7 @@ public class NotificationShop : MonoBehaviour {
 				
 				
 				
-				blnProductionRequired = true;
+				blnNotificationRequired = true;
 				
 				miNoOfNotificationsToDispplay++;
 				
@@ -92,7 +92,7 @@ public class NotificationShop : MonoBehaviour {
 		
 		
 		
-		return blnProductionRequired;
+		return blnNotificationRequired;
 		
 	}
 	

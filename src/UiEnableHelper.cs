@@ -33,17 +33,17 @@ public class UiEnableHelper : MonoBehaviour, ISaveMeHelper
 	}
 	public bool IsBallAvailable()
 	{
-		bool miCheckBall = false;
+		bool bIsBallAvailable = false;
 		// Assumes mstrBallUnlockStatus has at least as many characters as miBallCost; '0' marks a
 		// locked ball.
 		for(int i = 0; i<=GUIListener.miBallCost.Length-1; i++)
 		{
 			if(BallSwipeController.gemsCollected >= GUIListener.miBallCost[i] && GUIListener.mstrBallUnlockStatus[i] == '0')
 			{
-				miCheckBall = true;
+				bIsBallAvailable = true;
 			}
 		}
-		return miCheckBall;
+		return bIsBallAvailable;
 	}
 	public bool CheckEnableConditions()
 	{

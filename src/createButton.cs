@@ -7,10 +7,10 @@ public class createButton : MonoBehaviour {
 	void Start () {
 		// Builds a clickable button at runtime under keyBoardCanvas; the Image gives it something
 		// to receive clicks.
-		GameObject test = new GameObject();
-		test.transform.parent = keyBoardCanvas.transform;
-		test.AddComponent<Image>();
-		Button b = test.AddComponent<Button>();
+		GameObject buttonObject = new GameObject();
+		buttonObject.transform.parent = keyBoardCanvas.transform;
+		buttonObject.AddComponent<Image>();
+		Button b = buttonObject.AddComponent<Button>();
 		b.onClick.AddListener(() =>
     	{
         onButtonClick();
