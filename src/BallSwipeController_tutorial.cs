@@ -90,8 +90,8 @@ public class BallSwipeController_tutorial : MonoBehaviour {
 		StartCoroutine (ResumeGame ());
 
 		// Lane hops move 4 units sideways and 5 forward. Jump snaps the end x to -4, 0 or 4.
-		moveLeft = new Vector3 (-4.0f, 0, 5f);
-		moveRight = new Vector3 (4.0f, 0, 5f);
+		moveLeft = new Vector3 (-jumpDistanceSideward, 0, 5f);
+		moveRight = new Vector3 (jumpDistanceSideward, 0, 5f);
 		// Its z is overwritten every physics step in FixedUpdate.
 		moveforward = new Vector3 (0, 0, 15f);
         
@@ -560,10 +560,10 @@ public class BallSwipeController_tutorial : MonoBehaviour {
 				forwordLeft = false;
 			}
 
-			if (rightSwitch != 0 && targetPoint.x < 4.0f ) {
+			if (rightSwitch != 0 && targetPoint.x < jumpDistanceSideward ) {
 				targetPoint.x += 2.0f;
 				rightSwitch--;
-			} else if (leftSwitch != 0 && targetPoint.x > -4.0f ) {
+			} else if (leftSwitch != 0 && targetPoint.x > -jumpDistanceSideward ) {
 				targetPoint.x -= 2.0f;
 				leftSwitch--;
 			} 
