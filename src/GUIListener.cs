@@ -1103,7 +1103,7 @@ public class GUIListener :MonoBehaviour {
     }
     void EnableIAPPanel()
     {
-        GetComponent<GUIListener>().ShowMsgPanel("SHOP", "Not Enough coins");
+        ShowMsgPanel("SHOP", "Not Enough coins");
    }
     public void IapBtnListener()
     {
@@ -1273,7 +1273,7 @@ public class GUIListener :MonoBehaviour {
         }
         else
         {
-            GetComponent<GUIListener>().ShowMsgPanel("SHOP", "Not Enough coins");
+            ShowMsgPanel("SHOP", "Not Enough coins");
             
         }
         // The returned value is always false, whatever the outcome, so callers cannot learn from
@@ -1293,7 +1293,7 @@ public class GUIListener :MonoBehaviour {
         }
         else
         {
-            GetComponent<GUIListener>().ShowMsgPanel("SHOP", "Not Enough coins");
+            ShowMsgPanel("SHOP", "Not Enough coins");
         }
 
         return IsBall1Bought;
