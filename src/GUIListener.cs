@@ -1936,9 +1936,8 @@ public class GUIListener :MonoBehaviour {
     }
    internal static void BoosterIncrese()
     {
-        int iCount= mstrAchievementsUnlocked[8] - '0' + 1;
-        char chCount = (char)('0' + iCount);
-       mstrAchievementsUnlocked= ChangeCharOfString(chCount, 8);
+        // The count's character in slot 8 moves on by one.
+       mstrAchievementsUnlocked= ChangeCharOfString((char)(mstrAchievementsUnlocked[8] + 1), 8);
     }
     void CheckIfUpgradedOneWorld()
     {
